@@ -1,0 +1,12 @@
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+/// <summary>
+/// Describes the authoring role.
+/// </summary>
+public enum ChatAuthorRole
+{
+    Unknown = -1,
+    System,
+    User,
+    Assistant
+}

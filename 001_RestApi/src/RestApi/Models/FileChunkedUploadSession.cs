@@ -1,0 +1,7 @@
+using System;
+
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+public record FileChunkedUploadSession(Guid Id, int MaxChunkSize)
+{
+}

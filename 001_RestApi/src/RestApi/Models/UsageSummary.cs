@@ -1,0 +1,3 @@
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+public record UsageSummary(TimeSpan FirmTimeSaved, TimeSpan UserTimeSaved);

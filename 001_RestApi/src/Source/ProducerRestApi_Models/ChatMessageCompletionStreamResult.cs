@@ -1,0 +1,5 @@
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+public record ChatMessageCompletionStreamResult(
+    IReadOnlyList<EmbeddingContentRef>? ResponseReferences
+);

@@ -1,0 +1,6 @@
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+public record ChatMessageSendResult(
+    ChatMessage UserMessage,
+    ChatMessage ResponseMessage
+);

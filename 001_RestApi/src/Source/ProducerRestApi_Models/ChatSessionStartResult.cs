@@ -1,0 +1,8 @@
+namespace TELRIREX.ZalveRel.RestApi.Models;
+
+public record ChatSessionStartResult(
+    ChatSession ChatSession,
+    ChatMessage? SystemMessage,
+    ChatMessage UserMessage,
+    ChatMessage ResponseMessage
+);

@@ -1,0 +1,4 @@
+namespace TELRIREX.ZalveRel.Client.ViewModels
+{
+    public record ClientContextLoaded;
+}

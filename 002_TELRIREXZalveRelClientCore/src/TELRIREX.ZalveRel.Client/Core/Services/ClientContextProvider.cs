@@ -1,0 +1,37 @@
+using TELRIREX.ZalveRel.RestApi;
+using TELRIREX.ZalveRel.RestApi.Models;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace TELRIREX.ZalveRel.Client.Services;
+
+public class ClientContextProvider : IClientContextProvider
+{
+    private readonly IServiceProvider _serviceProvider;
+    private IClientContext? _clientContext;
+
+    public ClientContextProvider(IServiceProvider serviceProvider)
+    {
+        _serviceProvider = serviceProvider;
+    }
+
+    public IClientContext ClientContext
+        => _clientContext ?? throw new InvalidOperationException("A IClientContext was required but not yet available. This is a programming error.");
+
+    public async Task LoadClientContext(CancellationToken cancellationToken)
+    {
+        if (_clientContext == null)
+        {
+            var clientContext = await Load(_serviceProvider, cancellationToken).ConfigureAwait(false);
+
+            _clientContext = clientContext;
+        }
+    }
+
+    private static async Task<IClientContext> Load(IServiceProvider serviceProvider, CancellationToken cancellationToken)
+    {
+        var restApiClient = serviceProvider.GetRequiredService<IRestApiClient>();
+        var clientContext = await restApiClient.GetClientContext(cancellationToken).ConfigureAwait(false);
+
+        return clientContext;
+    }
+}

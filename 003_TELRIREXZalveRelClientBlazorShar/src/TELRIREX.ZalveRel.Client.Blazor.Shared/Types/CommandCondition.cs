@@ -1,0 +1,7 @@
+namespace TELRIREX.ZalveRel.Client.Blazor.Components;
+
+public enum CommandCondition
+{
+    Always,
+    IfCanExecute
+}

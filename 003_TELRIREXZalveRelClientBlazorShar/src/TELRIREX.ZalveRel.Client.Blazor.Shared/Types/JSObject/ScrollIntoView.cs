@@ -1,0 +1,18 @@
+using System.Text.Json.Serialization;
+
+namespace TELRIREX.ZalveRel.Client.Blazor.Services.JsInterop;
+
+public enum ScrollBehavior
+{
+    Auto,
+    Smooth,
+    Instant
+}
+
+public enum ScrollIntoViewAlignment
+{
+    Start,
+    Center,
+    End,
+    Nearest
+}

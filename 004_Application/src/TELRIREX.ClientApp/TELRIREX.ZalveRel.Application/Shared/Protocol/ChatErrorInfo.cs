@@ -1,0 +1,6 @@
+namespace TELRIREX.ZalveRel.Application.Models;
+
+public record ChatErrorInfo(
+    ChatErrorCode ErrorCode,
+    string Message,
+    bool IsRetryable);

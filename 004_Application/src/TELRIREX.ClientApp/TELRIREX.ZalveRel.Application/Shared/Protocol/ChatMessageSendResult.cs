@@ -1,0 +1,3 @@
+namespace TELRIREX.ZalveRel.Application.Models;
+
+public record ChatMessageSendResult(ChatMessageSendSuccessResult? Success, ChatErrorInfo? Error);

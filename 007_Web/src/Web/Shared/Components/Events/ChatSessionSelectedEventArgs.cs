@@ -1,0 +1,6 @@
+using TELRIREX.ZalveRel.Application.Models;
+
+namespace TELRIREX.ZalveRel.Web.Shared.Components;
+
+/// <summary>Provides information about the <see cref="ChatSession"/> that was selected.</summary>
+public record ChatSessionSelectedEventArgs(ChatSession ChatSession);
