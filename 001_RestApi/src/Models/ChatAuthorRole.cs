@@ -8,5 +8,7 @@ public enum ChatAuthorRole
     Unknown = -1,
     System,
     User,
-    Assistant
+    Assistant,
+    /// <summary>The client's own error message; never sent by the server.</summary>
+    Error = -2
 }

@@ -29,5 +29,7 @@ public enum ChatErrorCode
     /// <remarks>Does not contain the request payload: prompt, session data, file bytes, etc.</remarks>
     ServiceError,
     /// <summary>Indicates an invalid server configuration.</summary>
-    InvalidConfiguration
+    InvalidConfiguration,
+    /// <summary>Indicates the completion stream ended before the response was complete.</summary>
+    StreamInterrupted
 }

@@ -1,4 +1,3 @@
-using TELRIREX.ZalveRel.Shared.Models;
 using TELRIREX.ZalveRel.RestApi.Models;
 // ReSharper disable ArrangeTypeModifiers
 

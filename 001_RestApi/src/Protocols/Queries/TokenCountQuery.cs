@@ -1,4 +1,3 @@
-using TELRIREX.ZalveRel.Shared.Models;
 // ReSharper disable ArrangeTypeModifiers
 
 namespace TELRIREX.ZalveRel.RestApi.Protocols.Queries

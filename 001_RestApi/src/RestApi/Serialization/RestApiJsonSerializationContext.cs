@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using TELRIREX.ZalveRel.RestApi.Models;
+using File = TELRIREX.ZalveRel.RestApi.Models.File;
 using TELRIREX.ZalveRel.RestApi.Protocols.Commands;
 using TELRIREX.ZalveRel.RestApi.Protocols.Queries;
 

@@ -10,7 +10,6 @@ namespace TELRIREX.ZalveRel.RestApi.Serialization
     using global::System.Runtime.CompilerServices;
     using global::System.Text.Json;
     using global::System.Text.Json.Serialization;
-    using global::System.Text.Json.Serialization.Converters;
     using global::System.Text.Json.Serialization.Metadata;
 
     using JsonSerializerOptions = global::System.Text.Json.JsonSerializerOptions;

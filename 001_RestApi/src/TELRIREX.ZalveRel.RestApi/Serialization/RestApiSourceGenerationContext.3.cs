@@ -48,36 +48,20 @@ namespace TELRIREX.ZalveRel.RestApi.Serialization;
 [global::System.Text.Json.Serialization.JsonSerializable(typeof(global::System.Collections.Generic.List<global::TELRIREX.ZalveRel.RestApi.Models.Persona>))]
 [global::System.Text.Json.Serialization.JsonSerializable(typeof(global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery.Single), TypeInfoPropertyName = "PersonaQuerySingle")]
 [global::System.Text.Json.Serialization.JsonSerializable(typeof(global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery.Text), TypeInfoPropertyName = "TokenCountQueryText")]
-[global::System.CodeDom.Compiler.GeneratedCode("System.Text.Json.SourceGeneration", "8.0.10.46610")]
 internal partial class RestApiSourceGenerationContext : JsonSerializerContext, IJsonTypeInfoResolver
 {
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatAuthorRole> ChatAuthorRole { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatErrorCode> ChatErrorCode { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatErrorInfo> ChatErrorInfo { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatMessage> ChatMessage { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatMessageCompletionStreamResult> ChatMessageCompletionStreamResult { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult> ChatMessageSendResult { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatSession> ChatSession { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ChatSessionStartResult> ChatSessionStartResult { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ClientContext> ClientContext { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.ClientUserInterfaceSettings> ClientUserInterfaceSettings { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.EmbeddingCollectionInfo> EmbeddingCollectionInfo { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.EmbeddingContentRef> EmbeddingContentRef { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.EmbeddingKey> EmbeddingKey { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.File> File { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.FileChunkedUploadSession> FileChunkedUploadSession { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.FileSettings> FileSettings { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.FileUploadError> FileUploadError { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.IngestionState> IngestionState { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.IngestionStatus> IngestionStatus { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.Persona> Persona { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.PersonaBuilderSettings> PersonaBuilderSettings { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.PersonaDetail> PersonaDetail { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.Unit> Unit { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.UsageSummary> UsageSummary { get; }
     public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.UserFeedback> UserFeedback { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.UserFeedbackTraits> UserFeedbackTraits { get; }
-    public JsonTypeInfo<global::TELRIREX.ZalveRel.RestApi.Models.UserInformation> UserInformation { get; }
     public JsonTypeInfo<global::System.DateTimeOffset> DateTimeOffset { get; }
     public JsonTypeInfo<global::System.Guid> Guid { get; }
     public JsonTypeInfo<global::System.TimeSpan> TimeSpan { get; }

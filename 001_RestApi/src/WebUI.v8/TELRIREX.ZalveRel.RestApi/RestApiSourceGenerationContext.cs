@@ -1,12 +1,12 @@
 using System.Text.Json.Serialization;
 using TELRIREX.ZalveRel.RestApi.Models;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
 
 namespace TELRIREX.ZalveRel.RestApi.Serialization;
 

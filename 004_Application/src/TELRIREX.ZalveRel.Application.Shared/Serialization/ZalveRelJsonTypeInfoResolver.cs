@@ -24,7 +24,7 @@ public class ZalveRelJsonTypeInfoResolver : DefaultJsonTypeInfoResolver
 
         if (_useSourceGeneration)
         {
-            var typeInfo = ZalveRelSourceGenerationContext.Default.GetTypeInfo(type, options);
+            var typeInfo = ((IJsonTypeInfoResolver)ZalveRelSourceGenerationContext.Default).GetTypeInfo(type, options);
             if (typeInfo != null)
                 return typeInfo;
         }

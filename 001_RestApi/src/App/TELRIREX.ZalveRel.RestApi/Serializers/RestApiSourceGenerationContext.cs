@@ -1,11 +1,12 @@
+using File = TELRIREX.ZalveRel.RestApi.Models.File;
 using TELRIREX.ZalveRel.RestApi.Models;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
-using TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
+using ChatMessageCommand = TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
+using ChatSessionCommand = TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
+using FileCommand = TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
+using ChatMessageQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
+using ChatSessionQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
+using PersonaQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
+using TokenCountQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
 using System.Text.Json.Serialization;
 
 namespace TELRIREX.ZalveRel.RestApi.Serialization;

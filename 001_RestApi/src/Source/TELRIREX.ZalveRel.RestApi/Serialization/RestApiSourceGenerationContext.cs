@@ -19,7 +19,6 @@ namespace TELRIREX.ZalveRel.RestApi.Serialization
     using System.Text.Encodings.Web;
     using System.Text.Json;
     using System.Text.Json.Serialization;
-    using System.Text.Json.Serialization.Converters;
     using System.Text.Json.Serialization.Metadata;
     using System.Runtime.InteropServices;
     using System.Linq.Expressions;

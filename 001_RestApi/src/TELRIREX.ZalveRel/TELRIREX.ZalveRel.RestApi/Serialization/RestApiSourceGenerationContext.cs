@@ -13,19 +13,18 @@ namespace TELRIREX.ZalveRel.RestApi.Serialization
     using global::System.Text.Encodings.Web;
     using global::System.Text.Json;
     using global::System.Text.Json.Serialization;
-    using global::System.Text.Json.Serialization.Converters;
     using global::System.Text.Json.Serialization.Metadata;
     using global::TELRIREX.ZalveRel.RestApi;
     using global::TELRIREX.ZalveRel.RestApi.Models;
     using global::TELRIREX.ZalveRel.RestApi.Protocols.Commands;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
     using global::TELRIREX.ZalveRel.RestApi.Protocols.Queries;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
-    using global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;
+    using static global::TELRIREX.ZalveRel.RestApi.Protocols.Queries.TokenCountQuery;
     using global::System.CodeDom.Compiler;
 
     internal partial class RestApiSourceGenerationContext : JsonSerializerContext, IJsonTypeInfoResolver

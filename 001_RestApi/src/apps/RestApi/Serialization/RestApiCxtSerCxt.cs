@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
-using TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatMessageCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.ChatSessionCommand;
+using static TELRIREX.ZalveRel.RestApi.Protocols.Commands.FileCommand;
 using ChatMessageQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatMessageQuery;
 using ChatSessionQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.ChatSessionQuery;
 using PersonaQuery = TELRIREX.ZalveRel.RestApi.Protocols.Queries.PersonaQuery;

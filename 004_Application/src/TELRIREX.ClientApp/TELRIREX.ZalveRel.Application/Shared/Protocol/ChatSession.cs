@@ -39,7 +39,7 @@ public class ChatSession
         Name = name;
         PersonaId = personaId;
         PersonaName = personaName;
-        _embeddingKeys = embeddingKeys == null ? ImmutableHashSet<EmbeddingKey>.Empty : ImmutableHashSet<EmbeddingKey>.CreateRange(embeddingKeys);
+        _embeddingKeys = embeddingKeys == null ? ImmutableHashSet<EmbeddingKey>.Empty : ImmutableHashSet.CreateRange(embeddingKeys);
         WhenCreated = whenCreated;
         WhenLastActivity = whenLastActivity;
     }
