@@ -29,6 +29,15 @@ namespace TELRIREX.ZalveRel.ODataApi
 	public static class ExtensionMethods
 	{
 		/// <summary>
+		/// Get an entity of type global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.PersonaBuilder as global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.PersonaBuilderSingle specified by key from an entity set
+		/// </summary>
+		/// <param name="_source">source entity set</param>
+		/// <param name="id">The value of id</param>
+		public static global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.PersonaBuilderSingle ByKey(this global::Microsoft.OData.Client.DataServiceQuery<global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.PersonaBuilder> _source, global::System.Guid id)
+		{
+			return new global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.PersonaBuilderSingle(_source.Context, _source.GetKeyPath(id.ToString()));
+		}
+		/// <summary>
 		/// There are no comments for Microsoft.OData.Client.DataServiceActionQuery Publish() for _source.
 		/// </summary>
 		[global::Microsoft.OData.Client.OriginalNameAttribute("Publish")]
@@ -38,7 +47,7 @@ namespace TELRIREX.ZalveRel.ODataApi
 			{
 				throw new global::System.NotSupportedException("The previous function is not composable.");
 			}
-			System.Collections.Generic.IEnumerable<global::Microsoft.OData.Client.BodyOperationParameter> _parameters = global::System.Array.Empty<global::Microsoft.OData.Client.BodyOperationParameter>();
+			global::Microsoft.OData.Client.BodyOperationParameter[] _parameters = global::System.Array.Empty<global::Microsoft.OData.Client.BodyOperationParameter>();
 			return new global::Microsoft.OData.Client.DataServiceActionQuery(_source.Context, _source.AppendRequestUri("Publish"), _parameters);
 		}
 	}

@@ -57,7 +57,7 @@ namespace TELRIREX.ZalveRel.ODataApi.BusinessObjects
         private double? _ChatCompletionFrequencyPenalty;
 
         [System.CodeDom.Compiler.GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
-        private System.Collections.ObjectModel.ObservableCollection<TELRIREX.ZalveRel.ODataApi.BusinessObjects.KeyValuePair_2OfString_Nullable_1OfInt64> _ChatSessionAllowedFileExtensions = new System.Collections.ObjectModel.ObservableCollection<TELRIREX.ZalveRel.ODataApi.BusinessObjects.KeyValuePair_2OfString_Nullable_1OfInt64>();
+        private System.Collections.ObjectModel.ObservableCollection<TELRIREX.ZalveRel.ODataApi.KeyValuePair_2OfString_Nullable_1OfInt64> _ChatSessionAllowedFileExtensions = new System.Collections.ObjectModel.ObservableCollection<TELRIREX.ZalveRel.ODataApi.KeyValuePair_2OfString_Nullable_1OfInt64>();
 
         [System.CodeDom.Compiler.GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         private int? _ChatSessionMaxFileCount;
@@ -397,7 +397,7 @@ namespace TELRIREX.ZalveRel.ODataApi.BusinessObjects
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
         [Microsoft.OData.Client.OriginalName("ChatSessionAllowedFileExtensions")]
-        public virtual System.Collections.ObjectModel.ObservableCollection<global::TELRIREX.ZalveRel.ODataApi.BusinessObjects.KeyValuePair_2OfString_Nullable_1OfInt64> ChatSessionAllowedFileExtensions
+        public virtual System.Collections.ObjectModel.ObservableCollection<global::TELRIREX.ZalveRel.ODataApi.KeyValuePair_2OfString_Nullable_1OfInt64> ChatSessionAllowedFileExtensions
         {
             get
             {
