@@ -167,7 +167,7 @@ public partial class ChatSessionMessage
 
     public bool CanRetry =>
         _allowActions && !_chatSession.IsSending && IsLastMessage &&
-        (!IsEmpty || _chatSession.LastError is { IsRetryable: not false } or {ErrorCode: ChatErrorCode.StreamInterrupted}) && Action == null;
+        (IsEmpty || _chatSession.LastError is { IsRetryable: not false } or {ErrorCode: ChatErrorCode.StreamInterrupted}) && Action == null;
 
     public bool IsFirstMessage
     {

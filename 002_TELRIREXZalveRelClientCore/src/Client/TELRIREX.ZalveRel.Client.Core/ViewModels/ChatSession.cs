@@ -1,3 +1,13 @@
+using System.Text;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Messaging;
+using Microsoft.Extensions.Logging;
+using ObservableCollections;
+using TELRIREX.ZalveRel.Client.Services;
+using TELRIREX.ZalveRel.Extensions;
+using TELRIREX.ZalveRel.RestApi;
+using TELRIREX.ZalveRel.RestApi.Models;
+
 namespace TELRIREX.ZalveRel.Client.ViewModels;
 
 public partial class ChatSession : ObservableRecipient, INavigableViewModel,
@@ -68,7 +78,7 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
     _messages = new ObservableList<ChatMessage>();
     _messagesView = _messages.CreateView<ChatSessionMessage>(
       m => new ChatSessionMessage(this, m,
-        m.Id != Guid.Empty ? _timelineNavigator.GetPeerIds(m.Id) : Array.Empty<Guid>()));
+        m.Id != Guid.Empty ? _timelineNavigator.GetPeerIds(m.Id) : Array.Empty<Guid>(), true));
     _messagesView.AttachFilter(new SynchronizedViewFilter<ChatMessage, ChatSessionMessage>(
       (ChatMessage _, ChatSessionMessage _) => true,
       null,
@@ -257,11 +267,11 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       id: Guid.NewGuid(),
       timestamp: DateTimeOffset.UtcNow,
       predecessorId: null,
-      authorId: null,
+      successorId: null,
       authorRole: ChatAuthorRole.User,
       content: input,
-      references: null,
-      feedback: null);
+      embeddingContentRefs: null,
+      userFeedback: null);
     _timelineNavigator.Add(chatMessage);
 
     return await SendUserMessage(input, cancellationToken);
@@ -333,11 +343,11 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       id: Guid.NewGuid(),
       timestamp: DateTimeOffset.UtcNow,
       predecessorId: null,
-      authorId: null,
+      successorId: null,
       authorRole: ChatAuthorRole.User,
       content: input,
-      references: null,
-      feedback: null);
+      embeddingContentRefs: null,
+      userFeedback: null);
     _timelineNavigator.AddSuccessor(predecessorId, chatMessage);
     var restApiClient = App.GetRestApiClient();
 
@@ -585,12 +595,12 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       }
 
       return await result.Value.Match(
-        success: (ChatMessageCompletionStreamResult success) =>
+        onSuccess: (ChatMessageCompletionStreamResult success) =>
         {
           responseChatSessionMessage.SetReferences(success.ResponseReferences);
           return Task.FromResult(true);
         },
-        failure: async (ChatErrorInfo failure) =>
+        onFailure: async (ChatErrorInfo failure) =>
         {
           TryHandleChatError(failure);
           return await TryRecoverSession();
@@ -617,7 +627,7 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       exception is TaskCanceledException ||
       exception is OperationCanceledException) { return false; }
 
-    var chatErrorInfo = new ChatErrorInfo(ChatErrorCode.Unknown, exception.Message, true);
+    var chatErrorInfo = new ChatErrorInfo(ChatErrorCode.UnknownError, exception.Message, true);
     return TryHandleChatError(chatErrorInfo);
   }
 

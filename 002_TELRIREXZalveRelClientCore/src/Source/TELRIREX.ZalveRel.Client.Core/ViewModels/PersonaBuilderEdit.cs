@@ -4,12 +4,13 @@ using TELRIREX.ZalveRel.ODataApi;
 using TELRIREX.ZalveRel.ODataApi.BusinessObjects;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.OData.Client;
 using System.ComponentModel;
 
 namespace TELRIREX.ZalveRel.Client.ViewModels;
 
-public partial class PersonaBuilderEdit : ObservableObject, INavigableViewModel
+public partial class PersonaBuilderEdit : ObservableObject, INavigableViewModel, IDisposable
 {
     private readonly App _app;
     private string? _isBusyActivity;

@@ -6,9 +6,9 @@ namespace TELRIREX.ZalveRel.Client.ViewModels
 
     public record ChatSessionIsSendingChanged(bool NewValue);
 
-    public record ChatSessionCreated(ChatSession ChatSession);
+    public record ChatSessionCreated(RestApi.Models.ChatSession ChatSession);
 
-    public record ChatSessionUpdated(ChatSession ChatSession);
+    public record ChatSessionUpdated(RestApi.Models.ChatSession ChatSession);
 
-    public record ChatSessionSelected(ChatSession ChatSession);
+    public record ChatSessionSelected(RestApi.Models.ChatSession? ChatSession);
 }

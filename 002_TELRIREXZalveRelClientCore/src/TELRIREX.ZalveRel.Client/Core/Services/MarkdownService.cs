@@ -5,7 +5,6 @@ using Markdig;
 using Markdig.Extensions.Bootstrap;
 using Markdig.Extensions.Tables;
 using Markdig.Extensions.Yaml;
-using Markdig.Extensions.Yaml.Syntax;
 using Markdig.Helpers;
 using Markdig.Renderers;
 using Markdig.Renderers.Normalize;
