@@ -1,4 +1,3 @@
-using TELRIREX.ZalveRel.Client.Core.Components;
 using TELRIREX.ZalveRel.Client.Blazor.Services.JsInterop;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using Microsoft.AspNetCore.Components;

@@ -1,4 +1,3 @@
-using TELRIREX.ZalveRel.Client.Core.Components;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using Microsoft.AspNetCore.Components;
 
@@ -23,7 +22,7 @@ public partial class ChatSessionView : ViewModelViewBase<ChatSession>
     // Returns a raw render method of a fragment that encapsulates how to render the chat history container.
     private RenderFragment RenderChatMessageContainer(string heightClass)
     {
-        string cssClass = ViewModel.Mode == ChatSessionMode.Personas && ViewModel.GreetingMessage is not null
+        string cssClass = ViewModel.Mode == ChatSessionMode.PersonaList && ViewModel.GreetingMessage is not null
             ? $"{heightClass} w-100 min-height-chat border"
             : $"{heightClass} w-100";
 

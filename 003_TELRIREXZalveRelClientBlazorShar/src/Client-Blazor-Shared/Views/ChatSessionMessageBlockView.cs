@@ -112,9 +112,9 @@ public class ChatSessionMessageBlockView : ViewModelViewBase<ChatSessionMessageB
 
     private async Task OnClickCopy(MouseEventArgs e)
     {
-        var clipboardItemTextPlain = new JsClipboardItem("text/plain", MarkdownService.ToPlainText(ViewModel.Block)?.Trim() ?? "");
+        var clipboardItemTextPlain = new JsClipboardItem("text/plain", MarkdownService.ToPlainText((LeafBlock)ViewModel.Block)?.Trim() ?? "");
         var bodyHtml = await JsUtils.GetInnerHtml(_contentDiv!.Value);
         var clipboardItemTextHtml = new JsClipboardItem("text/html", bodyHtml);
-        await JsUtils.ClipboardCopy(clipboardItemTextPlain, clipboardItemTextHtml);
+        await JsUtils.ClipboardCopy([clipboardItemTextPlain, clipboardItemTextHtml]);
     }
 }

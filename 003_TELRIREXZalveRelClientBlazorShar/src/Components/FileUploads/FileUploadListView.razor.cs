@@ -39,6 +39,6 @@ public class FileUploadListView : ViewModelViewBase<FileUploadList>
     public async Task OnInputFileChange(InputFileChangeEventArgs e)
     {
         IEnumerable<FileUploadCandidate> candidates = e.GetMultipleFiles(int.MaxValue).Select(x => new FileUploadCandidate(x.Name, x.Size, x.OpenReadStream));
-        await ViewModel.AddFiles(candidates);
+        await ViewModel.AddFiles(candidates, default);
     }
 }

@@ -37,7 +37,7 @@ public class MessageDialogView : ComponentBase
             {
                 AddDialogButton(footerBuilder, 18, ViewModel.AcceptLabel, ButtonRenderStyle.Primary, ViewModel.AcceptCommand);
             }
-            if (ViewModel.Buttons.HasFlag(DialogButtons.Deny))
+            if (ViewModel.Buttons.HasFlag(DialogButtons.Reject))
             {
                 AddDialogButton(footerBuilder, 24, ViewModel.RejectLabel, ButtonRenderStyle.Secondary, ViewModel.RejectCommand);
             }

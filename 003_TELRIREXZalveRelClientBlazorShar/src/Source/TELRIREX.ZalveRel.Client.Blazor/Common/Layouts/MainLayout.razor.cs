@@ -297,6 +297,7 @@ public class MainLayout : ViewModelLayoutBase<App>
         {
             EnsureAuthenticatedContentLoaded();
             await base.OnInitializedAsync();
+            await ViewModel.OnStartup();
         }
     }
     protected override async Task OnParametersSetAsync()
