@@ -43,7 +43,8 @@ builder.Services.AddAuthentication(JwtBearerDefaults.AuthenticationScheme).AddJw
 // A signed-in user without the required role gets 403 (the client then shows "access denied").
 builder.Services.AddAuthorizationBuilder().AddPolicy(Program.ApiPolicy, policy => policy.RequireRole(signInOptions.RequiredRole));
 
-// The web client's host: the lead adds builder.WebHost.UseStaticWebAssets() here.
+// The web client's files, also when the build output runs outside Development.
+builder.WebHost.UseStaticWebAssets();
 
 var app = builder.Build();
 
@@ -65,7 +66,9 @@ signIn.Map(app);
 RestApi.Map(app);
 app.MapControllers();
 
-// The web client: the lead adds app.MapStaticAssets() and app.MapFallbackToFile("index.html") here.
+// The web client.
+app.MapStaticAssets();
+app.MapFallbackToFile("index.html");
 
 app.Run();
 

@@ -8,7 +8,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor;
 
 public static class ClientBlazorSharedLayer
 {
-	public static void AddLayer(IServiceCollection services)
+	public static void AddBlazorClientLayer(this IServiceCollection services)
 	{
 		services.AddScoped<IHighlightService, HighlightJs>();
 		services.AddScoped<IKeyValueStore, BrowserLocalStorageKeyValueStore>();

@@ -3,8 +3,8 @@ using TELRIREX.ZalveRel.Application.Commands;
 using TELRIREX.ZalveRel.Application.Models;
 using TELRIREX.ZalveRel.Application.Queries;
 using TELRIREX.ZalveRel.Application.Serialization;
-using TELRIREX.ZalveRel.Models;
-using TELRIREX.ZalveRel.Models.ClientContext;
+using IClientContext = TELRIREX.ZalveRel.RestApi.Models.IClientContext;
+using ClientContext = TELRIREX.ZalveRel.RestApi.Models.ClientContext;
 using TELRIREX.ZalveRel.Web.Shared.Services;
 using Microsoft.AspNetCore.Components.WebAssembly.Http;
 using Microsoft.Extensions.DependencyInjection;
@@ -48,7 +48,7 @@ internal class ApiClient : IApiClient
             new ChatSessionCommand.Delete(chatSessionId),
             cancellationToken);
 
-    public async Task<string> RenameChatSession(Guid chatSessionId, string name, CancellationToken cancellationToken)
+    public async Task<string> RenameChatSession(Guid chatSessionId, string? name, CancellationToken cancellationToken)
         => await SendFunc<ChatSessionCommand.Rename, string>(
             "/api/command/ChatSession/Rename",
             new ChatSessionCommand.Rename(chatSessionId, name),

@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components.Web;
 using TELRIREX.Blazor.ApplicationInsights;
-using TELRIREX.ZalveRel.Blazor.Client;
+using TELRIREX.ZalveRel.Client.Blazor;
 using TELRIREX.ZalveRel.Web.Shared;
 using TELRIREX.ZalveRel.Web.Shared.Components;
 using TELRIREX.ZalveRel.Web.Shared.Layouts;
@@ -21,7 +21,7 @@ public class App : ComponentBase
 
         builder.OpenComponent<Router>(3);
         builder.AddComponentParameter(4, "AppAssembly", typeof(App).Assembly);
-        builder.AddComponentParameter(5, "AdditionalAssemblies", new[] { typeof(WebSharedLayer).Assembly, typeof(BlazorClientLayer).Assembly });
+        builder.AddComponentParameter(5, "AdditionalAssemblies", new[] { typeof(MainLayout).Assembly, typeof(ClientBlazorSharedLayer).Assembly });
 
         builder.AddAttribute(6, "Found", (RenderFragment<RouteData>)(routeData => found => {
             found.OpenComponent<AuthorizeRouteView>(7);

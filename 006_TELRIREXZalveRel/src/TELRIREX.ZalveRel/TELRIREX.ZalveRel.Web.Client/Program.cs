@@ -5,12 +5,12 @@ using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
 using Microsoft.AspNetCore.Components.WebAssembly.Http;
 using TELRIREX.ZalveRel.Client;
-using TELRIREX.ZalveRel.Client.ChatApi;
+using TELRIREX.ZalveRel.ODataApi;
 using TELRIREX.ZalveRel.Client.Services;
+using TELRIREX.ZalveRel.RestApi;
 using TELRIREX.ZalveRel.Client.ViewModels;
-using TELRIREX.ZalveRel.Shared;
 using TELRIREX.ZalveRel.Web.Client.Services;
-using TELRIREX.ZalveRel.Blazor.Client;
+using TELRIREX.ZalveRel.Client.Blazor;
 using TELRIREX.ZalveRel.Web.Shared;
 using TELRIREX.ZalveRel.Web.Shared.Services;
 using DevExpress.Blazor;
@@ -92,7 +92,7 @@ public class Program
     static void ConfigureClientCoreServices(IServiceCollection services) {
         services.AddClientCoreLayer();
 
-        services.AddScoped<IClientContextProvider, ClientContextProvider>();
+        services.AddScoped<IClientContextProvider, TELRIREX.ZalveRel.Client.Services.ClientContextProvider>();
         services.AddScoped<IFileService, FileService>();
         services.AddScoped<TELRIREX.ZalveRel.Client.ViewModels.App>();
     }
@@ -101,7 +101,12 @@ public class Program
         services.AddBlazorClientLayer();
 
         services.AddScoped<IAppState, AppState>();
+        services.AddScoped<TELRIREX.ZalveRel.Client.Blazor.Services.IAppState>(sp => (AppState)sp.GetRequiredService<IAppState>());
         services.AddScoped<IApiClient, ApiClient>();
+        services.AddScoped<IRestApiClient>(sp => new RestApiClient(sp.GetRequiredService<HttpClient>(), () => {
+            sp.GetRequiredService<IAppState>().NavigateToAccessDenied();
+            return Task.CompletedTask;
+        }));
     }
 
     static void ConfigureODataClient(WebAssemblyHostBuilder builder) {

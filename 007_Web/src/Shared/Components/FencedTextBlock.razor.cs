@@ -1,4 +1,5 @@
-using TELRIREX.ZalveRel.Blazor.Client.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services.JsInterop;
 using TELRIREX.ZalveRel.Client.Services;
 using Markdig.Syntax;
 using Microsoft.AspNetCore.Components;

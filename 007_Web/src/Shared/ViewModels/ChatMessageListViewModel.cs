@@ -31,7 +31,7 @@ internal class ChatMessageListViewModel : IEnumerable<ChatMessageViewModel>
             var greetingChatMessage = _list.Count == 0
                 ? new ChatMessage(ChatAuthorRole.Assistant, value)
 #pragma warning disable CA5394
-                : new(Id: Guid.Empty, ChatThreadId: Guid.Empty, _list[0].ChatMessage.Timestamp,
+                : new(Id: Guid.Empty, ChatSessionId: Guid.Empty, _list[0].ChatMessage.Timestamp,
                     ChatAuthorRole.Assistant,
                     EmbeddingContentRefs: null)
                 {

@@ -1,5 +1,5 @@
 using TELRIREX.ZalveRel.Application.Models;
-using TELRIREX.ZalveRel.Blazor.Client.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
 using TELRIREX.ZalveRel.Client.Services;
 using TELRIREX.ZalveRel.Web.Shared.ViewModels;
 using Microsoft.AspNetCore.Components;
@@ -167,7 +167,7 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
 
             _chatSession = ChatSession;
 
-            if (_chatSessionMessages != ChatSessionMessages || (_chatSessionMessages != null && !_chatSessionMessages.SequenceEqual(ChatSessionMessages ?? Array.Empty<ChatMessage>())))
+            if (_chatSessionMessages != ChatSessionMessages || (_chatSessionMessages != null && !_chatSessionMessages.SequenceEqual(ChatSessionMessages ?? [])))
             {
                 _chatSessionMessages = ChatSessionMessages;
 

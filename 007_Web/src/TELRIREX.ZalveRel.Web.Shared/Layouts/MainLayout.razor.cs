@@ -1,7 +1,8 @@
-using TELRIREX.ZalveRel.Blazor.Client.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
 using TELRIREX.ZalveRel.Client.Services;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using TELRIREX.ZalveRel.Web.Shared.Services;
+using IAppState = TELRIREX.ZalveRel.Web.Shared.Services.IAppState;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
@@ -94,15 +95,10 @@ public partial class MainLayout : IDisposable
 	{
 		switch (e.PropertyName)
 		{
-			case nameof(App.Prompt):
-			case nameof(App.SelectedPage):
+			case nameof(App.CurrentDialog):
+			case nameof(App.CurrentNavigableViewModel):
 			{
 				InvokeAsync(StateHasChanged);
-				break;
-			}
-			case nameof(App.PersonasLastModified):
-			{
-				AppState.ClearPersonaCache();
 				break;
 			}
 		}

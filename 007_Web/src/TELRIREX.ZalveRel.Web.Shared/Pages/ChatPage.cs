@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using TELRIREX.ZalveRel.Application.Models;
-using TELRIREX.ZalveRel.Blazor.Client.Components;
+using PersonaBuilderEditView = TELRIREX.ZalveRel.Client.Blazor.Components.PersonaBuilderEditView;
+using PersonaBuilderListView = TELRIREX.ZalveRel.Client.Blazor.Components.PersonaBuilderListView;
+using ChatSession = TELRIREX.ZalveRel.Application.Models.ChatSession;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using TELRIREX.ZalveRel.Web.Shared.Components;
 using TELRIREX.ZalveRel.Web.Shared.Layouts;
@@ -21,7 +23,6 @@ namespace TELRIREX.ZalveRel.Web.Shared.Pages;
 
 [Authorize]
 [Layout(typeof(MainLayout))]
-[Route("/chat")]
 public partial class ChatPage: ComponentBase, IDisposable
 {
     [Inject]
@@ -63,7 +64,7 @@ public partial class ChatPage: ComponentBase, IDisposable
         builder.AddAttribute(1, "ChildContent", (RenderFragment)RenderSidebar);
         builder.CloseComponent();
 
-        var pageView = GetViewModelView(AppViewModel.SelectedPage);
+        var pageView = GetViewModelView(AppViewModel.CurrentNavigableViewModel);
         if (pageView is { } view)
         {
             builder.OpenComponent<DynamicComponent>(2);
@@ -136,6 +137,17 @@ public partial class ChatPage: ComponentBase, IDisposable
         builder.OpenComponent<DxGridLayoutItem>(6);
         builder.AddComponentParameter(7, "Area", "chat-input");
         builder.AddAttribute(8, "Template", (RenderFragment)RenderChatInput);
+        builder.CloseComponent();
+    }
+
+    private void RenderChatInput(RenderTreeBuilder builder)
+    {
+        builder.OpenComponent<ChatMessageInputBox>(0);
+        builder.AddComponentParameter(1, "Enabled", IsReadyToSend || _isChatSessionBusy);
+        builder.AddComponentParameter(2, "IsBusy", _isChatSessionBusy);
+        builder.AddComponentParameter(3, "Send", EventCallback.Factory.Create<string>(this, OnChatMessageSend));
+        builder.AddComponentParameter(4, "Cancel", EventCallback.Factory.Create(this, OnChatMessageSendCancel));
+        builder.AddComponentReferenceCapture(5, CaptureChatMessageInputBox);
         builder.CloseComponent();
     }
 
@@ -375,7 +387,7 @@ public partial class ChatPage: ComponentBase, IDisposable
 
     private void OnAppViewModelPropertyChanged(object? sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(AppViewModel.SelectedPage))
+        if (e.PropertyName == nameof(AppViewModel.CurrentNavigableViewModel))
             InvokeAsync(StateHasChanged);
     }
 
@@ -384,7 +396,7 @@ public partial class ChatPage: ComponentBase, IDisposable
         AppViewModel.PropertyChanged -= OnAppViewModelPropertyChanged;
     }
 
-    private static (Type Type, Dictionary<string,object?> Params)? GetViewModelView(Page pageViewModel) =>
+    private static (Type Type, Dictionary<string,object?> Params)? GetViewModelView(INavigableViewModel? pageViewModel) =>
         pageViewModel switch
         {
             PersonaBuilderEdit viewModel => (typeof(PersonaBuilderEditView), ViewModelParam(viewModel)),

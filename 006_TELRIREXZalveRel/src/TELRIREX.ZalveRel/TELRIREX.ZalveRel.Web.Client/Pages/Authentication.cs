@@ -10,7 +10,7 @@ using TELRIREX.ZalveRel.Web.Shared.Services;
 namespace TELRIREX.ZalveRel.Web.Client.Pages;
 
 [AllowAnonymous]
-[Layout(typeof(TELRIREX.ZalveRel.Web.Shared.Layouts.AppLoadingLayout))]
+[Layout(typeof(TELRIREX.ZalveRel.Client.Blazor.Layouts.AppLoadingLayout))]
 [Route("/authentication/{action}")]
 public class Authentication : ComponentBase
 {

@@ -1,5 +1,5 @@
 using TELRIREX.ZalveRel.Application.Models;
-using TELRIREX.ZalveRel.Blazor.Client.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
 using TELRIREX.ZalveRel.Client.Services;
 using TELRIREX.ZalveRel.Web.Shared.ViewModels;
 using DevExpress.Blazor;
@@ -11,7 +11,7 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Security;
 using System.Threading.Tasks;
-using TELRIREX.ZalveRel.Shared.Models;
+using TELRIREX.ZalveRel.Client.Blazor.Services.JsInterop;
 
 namespace TELRIREX.ZalveRel.Web.Shared.Components;
 

@@ -1,6 +1,6 @@
 using TELRIREX.ZalveRel.Application.Models;
-using TELRIREX.ZalveRel.Blazor.Client.Services;
-using TELRIREX.ZalveRel.Models;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
+using IClientContext = TELRIREX.ZalveRel.RestApi.Models.IClientContext;
 using ChatMessage = TELRIREX.ZalveRel.Application.Models.ChatMessage;
 
 namespace TELRIREX.ZalveRel.Web.Shared.Services;
@@ -24,7 +24,7 @@ public interface IApiClient
     Task<string>
         RenameChatSession(
             Guid chatSessionId,
-            string name,
+            string? name = null,
             CancellationToken cancellationToken = default);
 
     Task<ChatMessageSendResult>

@@ -1,6 +1,5 @@
 using TELRIREX.ZalveRel.Application.Models;
-using TELRIREX.ZalveRel.Blazor.Client.Services;
-using TELRIREX.ZalveRel.Web.Shared.Utilities;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
 using TELRIREX.ZalveRel.Web.Shared.ViewModels;
 using System.Collections.Immutable;
 

@@ -9,14 +9,14 @@ public static class ErrorMessageService
         message = chatErrorInfo.ErrorCode switch
         {
             ChatErrorCode.UnknownError => "There was an unknown error, please try again.",
-            ChatErrorCode.EmptyContent => "There was no response, please try again.",
-            ChatErrorCode.NoCompatibleModels => "There are no AI Service endpoints compatible with your request.",
-            ChatErrorCode.ServerFault => null,
-            ChatErrorCode.ResponseFiltered => "The response was filtered due to the prompt triggering content management policies. Please modify your prompt and try again.",
-            ChatErrorCode.TooManyRequests => "There have been too many recent requests against the AI services available, please try again.",
-            ChatErrorCode.Timeout => "Your request has timed out, please try again.",
+            ChatErrorCode.NoResponse => "There was no response, please try again.",
+            ChatErrorCode.NoCompatibleEndpoints => "There are no AI Service endpoints compatible with your request.",
+            ChatErrorCode.ServiceError => null,
+            ChatErrorCode.ContentFiltering => "The response was filtered due to the prompt triggering content management policies. Please modify your prompt and try again.",
+            ChatErrorCode.Throttling => "There have been too many recent requests against the AI services available, please try again.",
+            ChatErrorCode.RequestTimeout => "Your request has timed out, please try again.",
             ChatErrorCode.RequestTooLarge => "Your request is too large. Please modify your prompt and try again.",
-            ChatErrorCode.Unauthorized => null,
+            ChatErrorCode.InvalidConfiguration => null,
             ChatErrorCode.InvalidRequest => null,
             _ => null,
         };

@@ -58,7 +58,7 @@ internal class FileService : IFileService
         return await httpResponse.Content.ReadFromJsonAsync<FileChunkedUploadStartResult>(cancellationToken);
     }
 
-    public async IAsyncEnumerable<TELRIREX.ZalveRel.Models.IngestionStatus> Ingest(IngestBlobArgs args, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken cancellationToken = default)
+    public async IAsyncEnumerable<TELRIREX.ZalveRel.RestApi.Models.IngestionStatus> Ingest(IngestBlobArgs args, [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken cancellationToken = default)
     {
         using var httpRequest = new HttpRequestMessage(HttpMethod.Post, "/api/FileService/Ingest");
         httpRequest.SetBrowserResponseStreamingEnabled(true);
@@ -67,7 +67,7 @@ internal class FileService : IFileService
         httpResponse.EnsureSuccessStatusCode();
 
         using var stream = await httpResponse.Content.ReadAsStreamAsync();
-        await foreach (var item in JsonSerializer.DeserializeAsyncEnumerable<TELRIREX.ZalveRel.Models.IngestionStatus>(stream, _jsonStreamSerializerOptions, cancellationToken))
+        await foreach (var item in JsonSerializer.DeserializeAsyncEnumerable<TELRIREX.ZalveRel.RestApi.Models.IngestionStatus>(stream, _jsonStreamSerializerOptions, cancellationToken))
         {
             if (item is not null)
                 yield return item;

@@ -9,7 +9,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using TELRIREX.ZalveRel.Blazor.Client.Services;
+using TELRIREX.ZalveRel.Client.Blazor.Services;
 
 namespace TELRIREX.ZalveRel.Web.Shared.Components;
 

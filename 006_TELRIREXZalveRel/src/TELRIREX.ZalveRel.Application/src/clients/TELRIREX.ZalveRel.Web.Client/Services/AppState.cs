@@ -1,4 +1,3 @@
-using TELRIREX.Blazor.ApplicationInsights.Contracts;
 using TELRIREX.ZalveRel.Application.Models;
 using TELRIREX.ZalveRel.Client.Services;
 using TELRIREX.ZalveRel.Models;
@@ -13,7 +12,7 @@ using System.Reflection;
 
 namespace TELRIREX.ZalveRel.Web.Client.Services;
 
-internal class AppState : IAppState
+internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IAppState
 {
     private static readonly string _version = Assembly.GetExecutingAssembly().GetName().Version?.ToString() ?? string.Empty;
 

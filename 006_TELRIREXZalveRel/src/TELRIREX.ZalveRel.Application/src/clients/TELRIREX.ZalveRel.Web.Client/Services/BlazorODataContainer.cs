@@ -6,19 +6,19 @@ using System.Text.Json;
 
 namespace TELRIREX.ZalveRel.Web.Client.Services;
 
-public class BlazorODataContainer : TELRIREX.ZalveRel.Client.ChatApi.ODataContainer
+public class BlazorODataContainer : TELRIREX.ZalveRel.ODataApi.ODataContainer
 {
     private readonly JsonSerializerOptions _jsonSerializerOptions = new JsonSerializerOptions(JsonSerializerDefaults.General);
 
     public BlazorODataContainer(Uri odataServiceUri) : base(odataServiceUri) { }
 
-    public override async IAsyncEnumerable<string> ChatSessionGetCompletionStream(Guid responseMessageId, [EnumeratorCancellation] CancellationToken cancellationToken)
+    public async IAsyncEnumerable<string> ChatSessionGetCompletionStream(Guid responseMessageId, [EnumeratorCancellation] CancellationToken cancellationToken)
     {
         var url = new Uri(BaseUri, "ChatSessionService/GetCompletionStream");
         using var request = new HttpRequestMessage(HttpMethod.Post, url);
         request.Content = JsonContent.Create(responseMessageId, options: _jsonSerializerOptions);
 
-        Microsoft.AspNetCore.Components.WebAssembly.Http.WebAssemblyHttpRequestMessageExtensions.SetBrowserResponseStreamingEnabled(request, enabled: true);
+        Microsoft.AspNetCore.Components.WebAssembly.Http.WebAssemblyHttpRequestMessageExtensions.SetBrowserResponseStreamingEnabled(request, true);
 
         var httpClient = new HttpClient(HttpClientHandlerProvider.GetHttpClientHandler());
         using var httpResponse = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);

@@ -1,5 +1,5 @@
 using TELRIREX.ZalveRel.Client.Services;
-using TELRIREX.ZalveRel.Models;
+using IClientContext = TELRIREX.ZalveRel.RestApi.Models.IClientContext;
 using TELRIREX.ZalveRel.Web.Shared.Services;
 using Microsoft.Extensions.DependencyInjection;
 
