@@ -29,7 +29,7 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
     public AppState(IServiceProvider serviceProvider, NavigationManager navigationManager)
     {
         _serviceScope = serviceProvider.CreateScope();
-        _serviceProvider = _serviceScope.ServiceProvider;
+        _serviceProvider = serviceProvider;
 
         _apiClient = new Lazy<IApiClient>(() => _serviceProvider.GetRequiredService<IApiClient>());
 
