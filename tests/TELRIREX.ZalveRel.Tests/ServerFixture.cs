@@ -1,9 +1,15 @@
 using System.Reflection;
 using Bunit;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
+using Microsoft.Authentication.WebAssembly.Msal.Models;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.OData.Client;
 using Microsoft.OData.Extensions.Client;
+using TELRIREX.Blazor.ApplicationInsights;
 using TELRIREX.ZalveRel.ODataApi;
 using TELRIREX.ZalveRel.Web.Client.Services;
 
@@ -51,6 +57,33 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
             .ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler())
             .ConfigureHttpClient(client => client.DefaultRequestHeaders.Authorization = http.DefaultRequestHeaders.Authorization);
         services.AddTransient<ODataContainer, BlazorODataContainer>(sp => sp.GetRequiredService<IODataClientFactory>().CreateClient<BlazorODataContainer>(odataServiceUri));
+        return context;
+    }
+
+    /// <summary>
+    /// <see cref="CreateClientContext"/> with what Program.Main adds: telemetry, and MSAL sign-in configured from the
+    /// server's /api/ClientConfiguration, its browser side answering that <paramref name="user"/> is signed in.
+    /// </summary>
+    public async Task<BunitContext> CreateAppContext(string? user = null)
+    {
+        var context = await CreateClientContext(user);
+        var configuration = new ConfigurationBuilder()
+            .AddJsonStream(await CreateClient().GetStreamAsync("/api/ClientConfiguration"))
+            .Build();
+        context.Services.AddBlazorApplicationInsights();
+        context.Services.AddMsalAuthentication(options => {
+            configuration.Bind("AzureAd", options.ProviderOptions.Authentication);
+            options.ProviderOptions.DefaultAccessTokenScopes.Add(configuration.GetSection("ServerApi")["Scopes"]!);
+            options.ProviderOptions.LoginMode = "redirect";
+        });
+        // In place of bUnit's placeholder: the provider AddMsalAuthentication registers.
+        context.Services.AddScoped<AuthenticationStateProvider, RemoteAuthenticationService<RemoteAuthenticationState, RemoteUserAccount, MsalProviderOptions>>();
+        context.Services.AddCascadingAuthenticationState();
+        context.Services.AddAuthorizationCore();
+        context.Services.AddScoped<IAuthorizationService, DefaultAuthorizationService>();
+        context.Services.AddScoped<IAuthorizationPolicyProvider, DefaultAuthorizationPolicyProvider>();
+        var account = new RemoteUserAccount { AdditionalProperties = new Dictionary<string, object> { ["name"] = user ?? "Test User" } };
+        context.JSInterop.Setup<RemoteUserAccount>("AuthenticationService.getUser", _ => true).SetResult(account);
         return context;
     }
 }

@@ -183,7 +183,10 @@ public partial class ChatSessionListGroupItem
     {
         if (name != Name)
         {
-            SetName(await _chatSessionList.Rename(this, name, cancellationToken));
+            _chatSession = _chatSession with { Name = await _chatSessionList.Rename(this, name, cancellationToken) };
+            SetName(_chatSession.Name);
+            // Without a token: the open chat session takes the name, so its next update does not bring back the old one.
+            Messenger.Instance.Send(new ChatSessionUpdated(_chatSession));
         }
 
         Action = null;

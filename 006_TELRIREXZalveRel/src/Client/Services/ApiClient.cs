@@ -104,12 +104,22 @@ internal class ApiClient : IApiClient
     private async Task SendAction<T>(string requestUri, T request, CancellationToken cancellationToken) where T : IRequest
     {
         using var response = await _httpClient.PostAsJsonAsync(requestUri, request, _jsonSerializerOptions, cancellationToken);
+        if (response.StatusCode == System.Net.HttpStatusCode.Forbidden)
+        {
+            NavigateOnFailure();
+            return;
+        }
         response.EnsureSuccessStatusCode();
     }
 
     private async Task<TResult> SendFunc<T, TResult>(string requestUri, T request, CancellationToken cancellationToken) where T : IRequest<TResult>
     {
         using var response = await _httpClient.PostAsJsonAsync(requestUri, request, _jsonSerializerOptions, cancellationToken);
+        if (response.StatusCode == System.Net.HttpStatusCode.Forbidden)
+        {
+            NavigateOnFailure();
+            return default!;
+        }
         response.EnsureSuccessStatusCode();
 
         return await response.Content.ReadFromJsonAsync<TResult>(_jsonSerializerOptions, cancellationToken);

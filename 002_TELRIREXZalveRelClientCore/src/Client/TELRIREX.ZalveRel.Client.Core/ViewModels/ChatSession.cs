@@ -11,7 +11,7 @@ using TELRIREX.ZalveRel.RestApi.Models;
 namespace TELRIREX.ZalveRel.Client.ViewModels;
 
 public partial class ChatSession : ObservableRecipient, INavigableViewModel,
-  IRecipient<ChatSessionSelected>, IRecipient<PersonaSelected>
+  IRecipient<ChatSessionSelected>, IRecipient<PersonaSelected>, IRecipient<ChatSessionUpdated>
 {
   private readonly Lazy<ILogger<ChatSession>> _lazyLogger;
   private readonly IMarkdownService _markdownService;
@@ -512,6 +512,14 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       catch
       {
       }
+    }
+  }
+
+  void IRecipient<ChatSessionUpdated>.Receive(ChatSessionUpdated message)
+  {
+    if (CurrentChatSession?.Id == message.ChatSession.Id)
+    {
+      CurrentChatSession = CurrentChatSession with { Name = message.ChatSession.Name };
     }
   }
 
