@@ -30,14 +30,12 @@ public abstract class ViewTests(ServerFixture server) : IAsyncLifetime
         JsUtils = context.JSInterop.SetupModule(i => i.Identifier == "import" && i.Arguments is [string url]
             && url.StartsWith("/_content/TELRIREX.ZalveRel.Client.Blazor.Shared/scripts/JsUtils.js?ts="));
         _textareaValue = JsUtils.Setup<string>("getElementProperty", i => i.Arguments[1] is "value");
-        AddServices(context.Services);
-    });
+    }, WithBrowserSignIn);
 
     public async Task DisposeAsync() => await _client.DisposeAsync();
 
-    protected virtual void AddServices(IServiceCollection services)
-    {
-    }
+    /// <summary>With the sign-in Program.Main adds (what the layout asks about), not only the services it registers.</summary>
+    protected virtual bool WithBrowserSignIn => false;
 
     protected IRestApiClient Server => App.GetRestApiClient();
 

@@ -1,5 +1,4 @@
 using Bunit;
-using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
 using Microsoft.Extensions.DependencyInjection;
 using TELRIREX.ZalveRel.Client.Blazor.Layouts;
 using TELRIREX.ZalveRel.Client.Blazor.Pages;
@@ -12,16 +11,7 @@ namespace TELRIREX.ZalveRel.Tests;
 [Collection(nameof(ServerFixture))]
 public class LayoutViewTests(ServerFixture server) : ViewTests(server)
 {
-    /// <summary>The browser's sign-in is not there: AppState.RefreshAuthState leaves the state unknown and the layout renders.</summary>
-    private sealed class NoBrowserSignIn : IAccessTokenProvider
-    {
-        public ValueTask<AccessTokenResult> RequestAccessToken() => throw new NotSupportedException();
-
-        public ValueTask<AccessTokenResult> RequestAccessToken(AccessTokenRequestOptions options) => throw new NotSupportedException();
-    }
-
-    protected override void AddServices(IServiceCollection services) =>
-        services.AddScoped<IAccessTokenProvider, NoBrowserSignIn>();
+    protected override bool WithBrowserSignIn => true;
 
     private IRenderedComponent<MainLayout> RenderChatRoute() =>
         Context.Render<MainLayout>(p => p.Add<NavigableViewPage>(x => x.Body));

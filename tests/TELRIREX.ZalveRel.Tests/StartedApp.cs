@@ -17,10 +17,10 @@ sealed class StartedApp(BunitContext context, App app) : IAsyncDisposable
     public App App { get; } = app;
     public ChatSession Chat => App.ChatSession;
 
-    public static async Task<StartedApp> Start(ServerFixture server, Action<BunitContext>? setUp = null)
+    public static async Task<StartedApp> Start(ServerFixture server, Action<BunitContext>? setUp = null, bool withBrowserSignIn = false)
     {
         WeakReferenceMessenger.Default.Reset();
-        var context = await server.CreateClientContext();
+        var context = withBrowserSignIn ? await server.CreateAppContext() : await server.CreateClientContext();
         setUp?.Invoke(context);
         var app = context.Services.GetRequiredService<App>();
         await app.OnStartup();
