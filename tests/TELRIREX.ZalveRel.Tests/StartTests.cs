@@ -84,6 +84,10 @@ public class StartTests
         navigationManager.NavigateTo("/");
         await context.Services.GetRequiredService<IAppState>().LoadUsageSummary();
         Assert.EndsWith("/accessdenied", navigationManager.Uri);
+        // And what the /chat layout then starts.
+        navigationManager.NavigateTo("/");
+        await context.Services.GetRequiredService<App>().OnStartup();
+        Assert.EndsWith("/accessdenied", navigationManager.Uri);
     }
 
     [Fact]

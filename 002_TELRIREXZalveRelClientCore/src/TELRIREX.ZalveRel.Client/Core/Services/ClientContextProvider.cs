@@ -14,8 +14,8 @@ public class ClientContextProvider : IClientContextProvider
         _serviceProvider = serviceProvider;
     }
 
-    public IClientContext ClientContext
-        => _clientContext ?? throw new InvalidOperationException("A IClientContext was required but not yet available. This is a programming error.");
+    public IClientContext? ClientContext
+        => _clientContext;
 
     public async Task LoadClientContext(CancellationToken cancellationToken)
     {

@@ -4,7 +4,7 @@ namespace TELRIREX.ZalveRel.Client.Services;
 
 public interface IClientContextProvider
 {
-    IClientContext ClientContext { get; }
+    IClientContext? ClientContext { get; }
 
     Task LoadClientContext(CancellationToken cancellationToken = default);
 }
