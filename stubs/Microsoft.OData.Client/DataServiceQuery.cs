@@ -13,8 +13,6 @@ internal sealed record QueryState(DataServiceContext Context, string Path, Type 
 {
     public string[] Filters { get; init; } = [];
     public string[] OrderBy { get; init; } = [];
-    public int? Skip { get; init; }
-    public int? Top { get; init; }
     public LambdaExpression? Projection { get; init; }
     public string[] Expands { get; init; } = [];
     public KeyValuePair<string, string>[] Options { get; init; } = [];
@@ -25,8 +23,6 @@ internal sealed record QueryState(DataServiceContext Context, string Path, Type 
         var options = new List<string>();
         if (Filters.Length > 0) options.Add("$filter=" + string.Join(" and ", Filters.Select(f => Filters.Length > 1 ? $"({f})" : f)));
         if (OrderBy.Length > 0) options.Add("$orderby=" + string.Join(",", OrderBy));
-        if (Skip != null) options.Add($"$skip={Skip}");
-        if (Top != null) options.Add($"$top={Top}");
         string? select = null;
         if (Projection != null && ExpressionWriter.SelectExpand(Projection) is var (s, e))
         {

@@ -1,6 +1,6 @@
 // Stands in for the LINQ-to-URL translation of Microsoft.OData.Client, written from this repository's
-// callers (005 DataServiceQueryExtensions, 002 PersonaBuilderList): Where, OrderBy(Descending), ThenBy,
-// Skip, Take and Select become $filter, $orderby, $skip, $top, $select and $expand.
+// callers (005 DataServiceQueryExtensions, 002 PersonaBuilderList): Where, OrderBy(Descending) and Select
+// become $filter, $orderby, $select and $expand.
 using System.Collections;
 using System.Globalization;
 using System.Linq.Expressions;
@@ -15,21 +15,16 @@ internal static class ExpressionWriter
     public static QueryState Compose(QueryState state, MethodCallExpression call)
     {
         var arg = call.Arguments.Count > 1 ? StripQuotes(call.Arguments[1]) : null;
-        if (state.Projection != null && call.Method.Name != "Skip" && call.Method.Name != "Take")
+        if (state.Projection != null)
             throw new NotSupportedException($"'{call.Method.Name}' after 'Select' is not supported.");
         switch (call.Method.Name)
         {
             case "Where" when arg is LambdaExpression { Parameters.Count: 1 } where:
                 return state with { Filters = [.. state.Filters, Write(where.Body, where.Parameters[0])] };
-            case "OrderBy" or "OrderByDescending" or "ThenBy" or "ThenByDescending" when arg is LambdaExpression key:
-                var order = Write(key.Body, key.Parameters[0]) + (call.Method.Name.EndsWith("Descending") ? " desc" : "");
-                return state with { OrderBy = call.Method.Name.StartsWith("Then") ? [.. state.OrderBy, order] : [order] };
+            case "OrderBy" or "OrderByDescending" when arg is LambdaExpression key:
+                return state with { OrderBy = [Write(key.Body, key.Parameters[0]) + (call.Method.Name.EndsWith("Descending") ? " desc" : "")] };
             case "Select" when arg is LambdaExpression { Parameters.Count: 1 } selector:
                 return state with { Projection = selector };
-            case "Skip":
-                return state with { Skip = (int)Evaluate(arg!)! };
-            case "Take":
-                return state with { Top = (int)Evaluate(arg!)! };
             default:
                 throw new NotSupportedException($"The method '{call.Method.Name}' is not supported.");
         }

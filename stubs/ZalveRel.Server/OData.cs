@@ -110,11 +110,6 @@ public sealed class PersonaBuilderController(Store store) : ODataController
         }
     }
 
-    /// <summary>DELETE PersonaBuilder(key)/Files/$ref?$id=…/File(fid)</summary>
-    [HttpDelete]
-    public IActionResult DeleteRef(Guid key, string navigationProperty, [FromQuery(Name = "$id")] Uri id)
-        => FileKey(id) is { } fileId ? DeleteRef(key, fileId, navigationProperty) : BadRequest("Unknown file.");
-
     /// <summary>DELETE PersonaBuilder(key)/Files(fid)/$ref</summary>
     [HttpDelete]
     public IActionResult DeleteRef(Guid key, Guid relatedKey, string navigationProperty)
