@@ -218,6 +218,12 @@ public class ChatJobTests(ServerFixture server)
         Assert.Equal(ChatSessionMode.PersonaList, client.Chat.Mode);
         Assert.Empty(client.Chat.Messages);
         Assert.False(item.IsSelected);
+
+        // From My Personas with no chat selected, as from a chat: back to the persona list.
+        await client.App.Navigate(new PersonaBuilderList(client.App));
+        await list.NewChatSessionCommand.ExecuteAsync(null);
+        await StartedApp.Until(() => client.App.CurrentNavigableViewModel == client.Chat);
+        Assert.Equal(ChatSessionMode.PersonaList, client.Chat.Mode);
     }
 
     [Fact]

@@ -65,6 +65,27 @@ public class LayoutViewTests(ServerFixture server) : ViewTests(server)
     }
 
     [Fact]
+    public async Task PersonaBuilderEdit_LeftUntouched_CreatesNothing()
+    {
+        var cut = RenderChatRoute();
+        await Button(cut, "Test User").ClickAsync(new());
+        await Button(cut, "My Personas").ClickAsync(new());
+        var list = Assert.IsType<PersonaBuilderList>(App.CurrentNavigableViewModel);
+        cut.WaitForAssertion(() => Assert.Contains("Persona Dashboard", cut.Markup), Timeout);
+
+        await Button(cut, "Create New Persona").ClickAsync(new());
+        var edit = Assert.IsType<PersonaBuilderEdit>(App.CurrentNavigableViewModel);
+        cut.WaitForAssertion(() => Assert.Equal("New Persona", cut.Find("#persona-builder-edit h3").TextContent), Timeout);
+        // Back, and the editor's navigation guard that the layout's /chat then fires: neither saves.
+        await cut.Find("#persona-builder-edit .card-header button").ClickAsync(new());
+        await StartedApp.Until(() => !edit.SaveCommand.IsRunning);
+
+        Assert.Same(list, App.CurrentNavigableViewModel);
+        await list.LoadItemsCommand.ExecuteAsync(null);
+        Assert.DoesNotContain(list.Items, x => string.IsNullOrEmpty(x.Name));
+    }
+
+    [Fact]
     public async Task Page_ShowsTheViewOfTheCurrentNavigableViewModel()
     {
         var cut = RenderChatRoute();

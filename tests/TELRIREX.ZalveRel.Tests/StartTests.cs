@@ -52,6 +52,8 @@ public class StartTests
         var cut = RenderAt(context, "/chat");
 
         cut.WaitForAssertion(() => Assert.Contains("HR Handbook", cut.Markup), TimeSpan.FromSeconds(10));
+        // The user's name reaches the menu once the client context is there, which may come after the personas.
+        cut.WaitForAssertion(() => Assert.Single(cut.FindAll("a, button"), x => x.TextContent.Trim() == "Test User"), TimeSpan.FromSeconds(10));
         // The browser side of MSAL then goes on to the sign-in service's end session.
         context.JSInterop.Setup<RemoteAuthenticationResult<RemoteAuthenticationState>>("AuthenticationService.signOut", _ => true)
             .SetResult(new() { Status = RemoteAuthenticationStatus.Redirect });

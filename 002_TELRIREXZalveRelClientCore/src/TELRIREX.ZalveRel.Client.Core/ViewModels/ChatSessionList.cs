@@ -149,6 +149,11 @@ public partial class ChatSessionList
     [RelayCommand]
     private Task NewChatSession()
     {
+        if (SelectedItem is null)
+        {
+            Messenger.Send(new ChatSessionSelected(null));
+        }
+
         SelectedItem = null;
 
         return Task.CompletedTask;

@@ -37,7 +37,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
     private Task OnSaveClick(MenuItemClickEventArgs e) =>
         ViewModel.SaveCommand.ExecuteAsync(null);
 
-    private Task OnNavigation() => ViewModel.SaveCommand.ExecuteAsync(null);
+    private Task OnNavigation() => CanSave ? ViewModel.SaveCommand.ExecuteAsync(null) : Task.CompletedTask;
 
     protected override void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
