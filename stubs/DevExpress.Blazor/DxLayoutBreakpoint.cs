@@ -29,11 +29,12 @@ public class DxLayoutBreakpoint : DxComponentBase, IAsyncDisposable
         {
             await using var module = await JSRuntime.InvokeAsync<IJSObjectReference>("import", "./_content/DevExpress.Blazor/layout-breakpoint.js");
             // The caller may be gone by now (the sign-in pages' layout is left once signed in).
-            if (!_isDisposed)
+            if (_isDisposed)
             {
-                _reference = DotNetObjectReference.Create(this);
-                _observer = await module.InvokeAsync<IJSObjectReference>("observe", _reference, MaxWidth);
+                return;
             }
+            _reference = DotNetObjectReference.Create(this);
+            _observer = await module.InvokeAsync<IJSObjectReference>("observe", _reference, MaxWidth);
             if (_isDisposed)
             {
                 await DisposeAsync();
