@@ -1,3 +1,5 @@
+using System.Net;
+using CommunityToolkit.Mvvm.Messaging;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using TELRIREX.ZalveRel.Client.ViewModels.Actions;
 using TELRIREX.ZalveRel.RestApi.Models;
@@ -30,6 +32,13 @@ public class ChatJobTests(ServerFixture server)
         await ((IViewModel)dialog.Content).OnBeforeRenderAsync(true);
         Assert.Equal("HR Handbook", dialog.Content.Name);
         Assert.Contains(dialog.Content.EmbeddingCollections, x => x is { ParentName: "Employee Handbook", Name: "Leave Policy" });
+
+        // The list reloads when personas change; a reload that fails says so.
+        await dialog.AcceptCommand.ExecuteAsync(null);
+        client.Failures["/api/query/Persona/List"] = HttpStatusCode.ServiceUnavailable;
+        WeakReferenceMessenger.Default.Send(new PersonasChanged());
+        await StartedApp.Until(() => client.App.CurrentDialog is not null);
+        Assert.Equal("An error occurred while loading the personas, please try again later.", Assert.IsType<MessageDialog>(client.App.CurrentDialog).Message);
     }
 
     [Fact]
@@ -151,7 +160,10 @@ public class ChatJobTests(ServerFixture server)
         await reply.ToggleUserFeedbackCommand.ExecuteAsync(null);
         var feedback = reply.UserFeedback!;
         Assert.True(reply.IsUserFeedbackVisible);
+        var changed = new List<string?>();
+        feedback.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
         feedback.Accuracy = true;
+        Assert.Contains(nameof(feedback.CanSave), changed);
         feedback.Comment = "Helpful";
         Assert.True(feedback.CanSave);
         await feedback.SaveCommand.ExecuteAsync(null);

@@ -12,7 +12,8 @@ public class FileTests(ServerFixture server)
     static FileUploadCandidate Candidate(string name, string text)
     {
         var bytes = Encoding.UTF8.GetBytes(text);
-        return new FileUploadCandidate(name, bytes.Length, (_, _) => new MemoryStream(bytes));
+        // As a browser file: reading more than the allowed size throws.
+        return new FileUploadCandidate(name, bytes.Length, (maxAllowedSize, _) => bytes.Length <= maxAllowedSize ? new MemoryStream(bytes) : throw new IOException("The file is larger than allowed."));
     }
 
     [Fact]
@@ -69,6 +70,7 @@ public class FileTests(ServerFixture server)
     [Theory]
     [InlineData("notes.txt", 100, 1, 1, FileUploadCandidateResult.Success)]
     [InlineData("notes.md", 1000, 1, 1, FileUploadCandidateResult.Success)]
+    [InlineData("table.csv", 1500, 1, 1, FileUploadCandidateResult.Success)]
     [InlineData("setup.exe", 10, 1, 1, FileUploadCandidateResult.FileExtensionNotAllowed)]
     [InlineData("notes.txt", 101, 1, 1, FileUploadCandidateResult.OverMaxSize)]
     [InlineData("notes.md", 1001, 1, 1, FileUploadCandidateResult.OverMaxSize)]
@@ -77,7 +79,7 @@ public class FileTests(ServerFixture server)
     public async Task ACandidate_IsCheckedForExtension_Count_AndSize_TheExtensionsOwnLimitFirst(string name, int size, int copies, int maxFileCount, FileUploadCandidateResult expected)
     {
         await using var client = await StartedApp.Start(server);
-        var files = new FileUploadList(client.App, new Dictionary<string, long?> { [".txt"] = 100, [".md"] = null }, maxFileCount, 1000);
+        var files = new FileUploadList(client.App, new Dictionary<string, long?> { [".txt"] = 100, [".md"] = null, [".csv"] = 2000 }, maxFileCount, 1000);
 
         await files.AddFiles(Enumerable.Repeat(Candidate(name, new string('a', size)), copies), default);
 

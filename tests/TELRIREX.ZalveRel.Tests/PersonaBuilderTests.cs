@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text;
 using TELRIREX.ZalveRel.Client.Models;
 using TELRIREX.ZalveRel.Client.ViewModels;
@@ -111,5 +112,25 @@ public class PersonaBuilderTests(ServerFixture server)
         Assert.Same(list, client.App.CurrentNavigableViewModel);
         Assert.DoesNotContain(list.Items, x => x.Id == edit.Id);
         await StartedApp.Until(() => personas.Items.All(x => x.Name != name));
+    }
+
+    [Fact]
+    public async Task Job15_ASaveOfANewPersonaThatFailed_SavedAgain_CreatesItOnce()
+    {
+        var (client, list) = await OpenMyPersonas(server);
+        await using var _ = client;
+        var name = $"Retry {Guid.NewGuid():N}";
+        var edit = await Create(client, list, name);
+
+        client.Failures["/api/odata/PersonaBuilder"] = HttpStatusCode.ServiceUnavailable;
+        await edit.SaveCommand.ExecuteAsync(null);
+        var error = Assert.IsType<MessageDialog>(client.App.CurrentDialog);
+        Assert.Equal("An error occured while saving, please try again later.", error.Message);
+        await error.AcceptCommand.ExecuteAsync(null);
+        client.Failures.Clear();
+        await edit.SaveCommand.ExecuteAsync(null);
+        await edit.GoBackCommand.ExecuteAsync(null);
+
+        Assert.Single(list.Items, x => x.Name == name);
     }
 }

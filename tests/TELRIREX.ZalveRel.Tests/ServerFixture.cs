@@ -1,3 +1,4 @@
+using System.Net;
 using System.Reflection;
 using Bunit;
 using Microsoft.AspNetCore.Authorization;
@@ -21,9 +22,10 @@ namespace TELRIREX.ZalveRel.Tests;
 /// </summary>
 public sealed class ServerFixture : WebApplicationFactory<Program>
 {
-    public async Task<HttpClient> SignIn(string? user = null)
+    public async Task<HttpClient> SignIn(string? user = null, Failures? failures = null)
     {
-        var http = CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
+        // Not following redirects (the sign-in reads them), and failing what the test asks to fail.
+        var http = CreateDefaultClient(new Failures.Handler(failures ?? []));
         var token = await global::ZalveRel.Server.SignIn.GetAccessTokenAsync(http, user);
         http.DefaultRequestHeaders.Authorization = new("Bearer", token);
         return http;
@@ -35,7 +37,8 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
     /// </summary>
     public async Task<BunitContext> CreateClientContext(string? user = null)
     {
-        var http = await SignIn(user);
+        var failures = new Failures();
+        var http = await SignIn(user, failures);
         var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         var services = context.Services;
@@ -46,6 +49,7 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
                 .Invoke(null, [services]);
         }
         services.AddScoped(_ => http);
+        services.AddSingleton(failures);
 
         var odataServiceUri = new Uri(http.BaseAddress!, "/api/odata");
         services.AddODataClient()
@@ -55,6 +59,7 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
             })
             .AddHttpClient()
             .ConfigurePrimaryHttpMessageHandler(() => Server.CreateHandler())
+            .AddHttpMessageHandler(() => new Failures.Handler(failures))
             .ConfigureHttpClient(client => client.DefaultRequestHeaders.Authorization = http.DefaultRequestHeaders.Authorization);
         services.AddTransient<ODataContainer, BlazorODataContainer>(sp => sp.GetRequiredService<IODataClientFactory>().CreateClient<BlazorODataContainer>(odataServiceUri));
         return context;
@@ -85,6 +90,27 @@ public sealed class ServerFixture : WebApplicationFactory<Program>
         var account = new RemoteUserAccount { AdditionalProperties = new Dictionary<string, object> { ["name"] = user ?? "Test User" } };
         context.JSInterop.Setup<RemoteUserAccount>("AuthenticationService.getUser", _ => true).SetResult(account);
         return context;
+    }
+}
+
+/// <summary>
+/// The request paths (their ends) that a test makes fail, with the status the server or the network then answers:
+/// a client context's requests go through its <see cref="Handler"/>, and the context's services hold this.
+/// </summary>
+public sealed class Failures : Dictionary<string, HttpStatusCode>
+{
+    /// <summary>While set, requests wait until it completes (or they are canceled), as on a slow network.</summary>
+    public Task? Hold { get; set; }
+
+    public sealed class Handler(Failures failures) : DelegatingHandler
+    {
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            await (failures.Hold ?? Task.CompletedTask).WaitAsync(cancellationToken);
+            return failures.FirstOrDefault(x => request.RequestUri!.AbsolutePath.EndsWith(x.Key)) is { Key: not null } failure
+                ? new HttpResponseMessage(failure.Value) { RequestMessage = request }
+                : await base.SendAsync(request, cancellationToken);
+        }
     }
 }
 

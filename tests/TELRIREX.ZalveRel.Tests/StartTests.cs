@@ -1,3 +1,4 @@
+using System.Net;
 using Bunit;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.AspNetCore.Components;
@@ -102,5 +103,24 @@ public class StartTests
         cut.Find("textarea").Input("Hello world, how many tokens is this?");
 
         cut.WaitForAssertion(() => Assert.Equal("9", cut.Find("h5").TextContent), TimeSpan.FromSeconds(10));
+    }
+
+    [Fact]
+    public async Task TokenCounterViewModel_CountsTheLastEdit_AndAFailedCountIsAnError()
+    {
+        await using var client = await StartedApp.Start(server);
+        var counter = new TokenCounter(client.App);
+
+        counter.Input = "Hello";
+        Assert.True(counter.IsBusy);
+        counter.Input = "Hello world, how many tokens is this?";
+        await StartedApp.Until(() => !counter.IsBusy);
+        Assert.Equal(9, counter.TokenCount);
+
+        client.Failures["/api/query/TokenCount/Text"] = HttpStatusCode.ServiceUnavailable;
+        counter.Input = "Hello again";
+        await StartedApp.Until(() => !counter.IsBusy);
+        Assert.Null(counter.TokenCount);
+        Assert.Equal("Error", Assert.IsType<MessageDialog>(client.App.CurrentDialog).Title);
     }
 }

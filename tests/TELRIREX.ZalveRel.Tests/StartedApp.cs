@@ -16,6 +16,7 @@ sealed class StartedApp(BunitContext context, App app) : IAsyncDisposable
     public BunitContext Context { get; } = context;
     public App App { get; } = app;
     public ChatSession Chat => App.ChatSession;
+    public Failures Failures => Context.Services.GetRequiredService<Failures>();
 
     public static async Task<StartedApp> Start(ServerFixture server, Action<BunitContext>? setUp = null, bool withBrowserSignIn = false)
     {

@@ -199,6 +199,9 @@ public partial class ChatSessionMessage
         {
             if (SetProperty(ref _action, value))
             {
+                OnPropertyChanged(nameof(CanChangeVariant));
+                OnPropertyChanged(nameof(CanChangeVariantLeft));
+                OnPropertyChanged(nameof(CanChangeVariantRight));
                 OnPropertyChanged(nameof(CanCopy));
                 OnPropertyChanged(nameof(CanSendUserFeedback));
                 OnPropertyChanged(nameof(CanToggleUserFeedback));

@@ -140,6 +140,7 @@ public partial class ChatSessionMessageUserFeedback : ObservableObject, IViewMod
   {
     Traits = CurrentUserFeedback?.Traits ?? _defaultTraits;
     Comment = CurrentUserFeedback?.Comment ?? "";
+    IsEditing = CurrentUserFeedback == null;
     _chatSessionMessage.IsUserFeedbackVisible = false;
     return Task.CompletedTask;
   }
@@ -222,5 +223,7 @@ public partial class ChatSessionMessageUserFeedback : ObservableObject, IViewMod
     }
 
     OnPropertyChanged(name);
+    OnPropertyChanged(nameof(CanSave));
+    OnPropertyChanged(nameof(IsModified));
   }
 }

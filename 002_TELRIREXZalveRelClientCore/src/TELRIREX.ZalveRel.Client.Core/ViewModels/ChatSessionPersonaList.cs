@@ -106,6 +106,13 @@ public partial class ChatSessionPersonaList : ObservableRecipient, IViewModel, I
 
   async void IRecipient<PersonasChanged>.Receive(PersonasChanged message)
   {
-    await LoadCommand.ExecuteAsync(null);
+    try
+    {
+      await LoadCommand.ExecuteAsync(null);
+    }
+    catch
+    {
+      App.ShowErrorDialog("An error occurred while loading the personas, please try again later.");
+    }
   }
 }

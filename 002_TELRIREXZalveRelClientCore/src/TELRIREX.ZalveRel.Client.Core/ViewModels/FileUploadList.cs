@@ -210,7 +210,7 @@ public partial class FileUploadList : ObservableObject, IViewModel, IDisposable
 
 		if (result == FileUploadCandidateResult.Success)
 		{
-			MemoryStream memoryStream = await candidate.CreateMemoryStream(MaxFileSize, cancellationToken);
+			MemoryStream memoryStream = await candidate.CreateMemoryStream(effectiveMaxFileSize, cancellationToken);
 			FileUploadListItem item = new FileUploadListItem(this, candidate.Name, candidate.Size, memoryStream);
 			item.PropertyChanged += OnItemPropertyChanged;
 			_items.Add(item);

@@ -174,6 +174,6 @@ public partial class PersonaBuilderList : ObservableObject, INavigableViewModel,
       CancellationToken cancellationToken
       )
    {
-      await LoadItemsCommand.ExecuteAsync(default);
+      await LoadItems(cancellationToken);
    }
 }

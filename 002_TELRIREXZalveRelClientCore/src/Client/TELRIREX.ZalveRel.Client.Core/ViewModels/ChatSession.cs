@@ -293,8 +293,14 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
         return await GetCompletionStream(restApiClient, assistantChatSessionMessage, cancellationToken);
       }
 
-      return await (await restApiClient.RegenerateAssistantMessage(CurrentChatSession!.Id,
-          assistantChatSessionMessage.Id, cancellationToken))!.Value.Match(
+      var regenerateResult = await restApiClient.RegenerateAssistantMessage(CurrentChatSession!.Id,
+          assistantChatSessionMessage.Id, cancellationToken);
+      if (regenerateResult is null)
+      {
+        return false;
+      }
+
+      return await regenerateResult.Value.Match(
         async (ChatMessage assistantChatMessage) =>
         {
           _timelineNavigator.AddSuccessor(assistantChatMessage.PredecessorId!.Value, assistantChatMessage);

@@ -291,6 +291,7 @@ public partial class PersonaBuilderEdit : ObservableObject, INavigableViewModel,
         {
             if (Id == Guid.Empty)
             {
+                _odata.ClearEntityTracker();
                 _entity = new PersonaBuilder();
                 _entity.Status = PersonaBuilderStatus.Draft;
                 _entity.Name = string.Empty;

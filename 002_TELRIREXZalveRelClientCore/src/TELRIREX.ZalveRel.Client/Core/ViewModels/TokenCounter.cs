@@ -56,8 +56,20 @@ public partial class TokenCounter : ObservableObject, INavigableViewModel
         try
         {
             var restApiClient = _app.GetRestApiClient();
+            string input;
 
-            TokenCount = string.IsNullOrEmpty(Input) ? 0 : await restApiClient.GetTokenCount(Input, cancellationToken);
+            // Edits made while a count runs are counted once it is done.
+            do
+            {
+                input = Input;
+                TokenCount = string.IsNullOrEmpty(input) ? 0 : await restApiClient.GetTokenCount(input, cancellationToken);
+            }
+            while (input != Input);
+        }
+        catch (Exception)
+        {
+            TokenCount = null;
+            _app.ShowErrorDialog("An error occurred while counting the tokens, please try again later.");
         }
         finally
         {
