@@ -212,7 +212,9 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
 
             if (_txtRenamingName != null)
             {
+                // Once, when the text box has just been rendered: it is gone after the rename ends.
                 await _txtRenamingName.FocusAsync();
+                _txtRenamingName = null;
             }
         }
         #endregion

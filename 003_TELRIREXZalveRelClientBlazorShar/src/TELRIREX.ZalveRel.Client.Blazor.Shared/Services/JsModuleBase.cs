@@ -45,7 +45,14 @@ internal abstract class JsModuleBase : IAsyncDisposable
 	{
 		if (_jsModule is null)
 		{
-			_jsModule = await _jsRuntime.InvokeAsync<IJSObjectReference>("import", _importUrl);
+			var jsModule = await _jsRuntime.InvokeAsync<IJSObjectReference>("import", _importUrl);
+			if (_jsModule is not null)
+			{
+				// Another call imported the module meanwhile.
+				await jsModule.DisposeAsync();
+				return;
+			}
+			_jsModule = jsModule;
 			if (_initFunctionName is not null)
 				await _jsModule.InvokeVoidAsync(_initFunctionName);
 		}

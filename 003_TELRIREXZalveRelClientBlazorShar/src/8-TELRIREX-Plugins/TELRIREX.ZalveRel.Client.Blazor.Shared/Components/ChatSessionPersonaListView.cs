@@ -22,10 +22,11 @@ public class ChatSessionPersonaListView : ViewModelViewBase<ViewModels.ChatSessi
             (RenderFragment)(__builder2 =>
             {
                 __builder2.AddMarkupContent(4, "<div class=\"row text-center pt-4\"><h1>Chat TELRIREX</h1></div>\r\n\r\n    ");
-                __builder2.AddMarkupContent(5, "<div class=\"row text-center\"><h5 class=\"fw-bold\">Estimated time saved using Chat TELRIREX:</h5></div>");
                 
                 if (this.ViewModel.IsUsageSummaryVisible)
                 {
+                    __builder2.AddMarkupContent(5, "<div class=\"row text-center\"><h5 class=\"fw-bold\">Estimated time saved using Chat TELRIREX:</h5></div>");
+
                     __builder2.OpenElement(6, "div");
                     __builder2.AddAttribute(7, "class", "row justify-content-center");
 
