@@ -1,10 +1,16 @@
+using System.Text.Json;
+using TELRIREX.ZalveRel.Application.Serialization;
 using TELRIREX.ZalveRel.Client.Models;
 using TELRIREX.ZalveRel.Client.ViewModels;
 using TELRIREX.ZalveRel.RestApi.Models;
+using ApplicationEmbeddingKey = TELRIREX.ZalveRel.Application.Models.EmbeddingKey;
 
 namespace TELRIREX.ZalveRel.Tests;
 
-/// <summary>The rules the chat jobs rest on: the timeline of a message tree, and the chat list's date groups.</summary>
+/// <summary>
+/// The rules the chat jobs rest on: the timeline of a message tree, the chat list's date groups, and the application's
+/// embedding keys.
+/// </summary>
 public class RuleTests
 {
     /// <summary>
@@ -112,5 +118,17 @@ public class RuleTests
     public void DateGroup_OfAnOlderTime_IsItsMonth()
     {
         Assert.Equal(new DateTimeGrouping(new DateTime(2020, 3, 1), "March 2020"), DateTimeGrouping.Create(new DateTime(2020, 3, 31, 22, 0, 0)));
+    }
+
+    [Fact]
+    public void EmbeddingKeys_TheEmptyOneToo_AreSetMembers_AndDictionaryKeysInJson()
+    {
+        var keys = new HashSet<ApplicationEmbeddingKey> { ApplicationEmbeddingKey.Empty, ApplicationEmbeddingKey.Parse("handbook/1") };
+        Assert.Contains(ApplicationEmbeddingKey.Empty, keys);
+
+        var json = JsonSerializer.Serialize(keys.ToDictionary(x => x, x => x.ToString().Length), ZalveRelJsonSerializerOptions.Instance);
+
+        Assert.Equal("""{"":0,"handbook/1":10}""", json);
+        Assert.Equal(keys, JsonSerializer.Deserialize<Dictionary<ApplicationEmbeddingKey, int>>(json, ZalveRelJsonSerializerOptions.Instance)!.Keys);
     }
 }

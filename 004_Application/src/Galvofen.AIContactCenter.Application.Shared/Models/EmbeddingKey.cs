@@ -115,7 +115,7 @@ public readonly struct EmbeddingKey : IComparable<EmbeddingKey>, IEquatable<Embe
     /// <returns>哈希码。</returns>
     public override int GetHashCode()
     {
-        return ValueComparer.GetHashCode(_value);
+        return _value is null ? 0 : ValueComparer.GetHashCode(_value);
     }
 
     #endregion
@@ -127,7 +127,7 @@ public readonly struct EmbeddingKey : IComparable<EmbeddingKey>, IEquatable<Embe
     /// <returns>转换后的字符串。</returns>
     public override string ToString()
     {
-        return _value;
+        return _value ?? "";
     }
 
     /// <summary>

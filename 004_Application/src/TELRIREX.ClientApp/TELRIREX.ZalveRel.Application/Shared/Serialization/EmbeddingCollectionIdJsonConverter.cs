@@ -27,4 +27,16 @@ public class EmbeddingCollectionIdJsonConverter : JsonConverter<EmbeddingKey>
     {
         writer.WriteStringValue(value.ToString());
     }
+
+    /// <inheritdoc/>
+    public override EmbeddingKey ReadAsPropertyName(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+    {
+        return Read(ref reader, typeToConvert, options);
+    }
+
+    /// <inheritdoc/>
+    public override void WriteAsPropertyName(Utf8JsonWriter writer, EmbeddingKey value, JsonSerializerOptions options)
+    {
+        writer.WritePropertyName(value.ToString());
+    }
 }
