@@ -67,15 +67,24 @@ public class TokenCounterPage : ComponentBase
 
     private async Task CountTokens()
     {
+        var text = _text;
         _isBusy = true;
         try
         {
             _tokenCount = null;
-            _tokenCount = string.IsNullOrEmpty(_text) ? 0 : await ApiClient.GetTokenCount(_text);
+            var tokenCount = string.IsNullOrEmpty(text) ? 0 : await ApiClient.GetTokenCount(text);
+            // A count of text that was edited since is not shown; the count of the edit is.
+            if (text == _text)
+                _tokenCount = tokenCount;
+        }
+        catch (Exception)
+        {
+            // The count stays unknown ("?").
         }
         finally
         {
-            _isBusy = false;
+            if (text == _text)
+                _isBusy = false;
         }
         StateHasChanged();
     }

@@ -439,6 +439,7 @@ public class ChatSessionListView : ComponentBase
         if (_selectedListItem is not null)
         {
             _selectedListItem.IsRenaming = false;
+            _selectedListItem.RefreshNameFromChatSession();
         }
 
         return Task.CompletedTask;
@@ -505,6 +506,7 @@ public class ChatSessionListView : ComponentBase
     {
         if (itemViewModel.Name == ItemViewModel.DefaultChatSessionName)
         {
+            itemViewModel.RefreshNameFromChatSession();
             return;
         }
 

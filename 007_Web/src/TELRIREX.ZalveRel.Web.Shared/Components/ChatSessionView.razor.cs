@@ -116,6 +116,7 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
 
                 await TriggerRender();
                 var sendResult = await ApiClient.SendChatMessage(_chatSession.Id, message, cancellationToken);
+                cancellationToken.ThrowIfCancellationRequested();
 
                 if (!HandleChatError(sendResult.Error))
                 {
@@ -144,6 +145,7 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
 
                 await TriggerRender();
                 var startResult = await ApiClient.StartChatSession(personaId, message, cancellationToken);
+                cancellationToken.ThrowIfCancellationRequested();
 
                 if (!HandleChatError(startResult.Error))
                 {
@@ -276,11 +278,11 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
 
             await SetIsBusy(true);
 
-            _cancellationTokenSource = new CancellationTokenSource();
+            var cancellationTokenSource = _cancellationTokenSource = new CancellationTokenSource();
 
             try
             {
-                await operation(_cancellationTokenSource.Token);
+                await operation(cancellationTokenSource.Token);
             }
             catch (OperationCanceledException)
             {
@@ -292,10 +294,11 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
             }
             finally
             {
-                await SetIsBusy(false);
+                // After a Reset, another operation may have started: its busy state and token source stay.
+                if (Interlocked.CompareExchange(ref _cancellationTokenSource, null, cancellationTokenSource) == cancellationTokenSource)
+                    await SetIsBusy(false);
 
-                var toDispose = Interlocked.Exchange(ref _cancellationTokenSource, null);
-                toDispose?.Dispose();
+                cancellationTokenSource.Dispose();
 
                 await TriggerRender(true);
             }

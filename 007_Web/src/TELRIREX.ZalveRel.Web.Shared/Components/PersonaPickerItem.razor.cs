@@ -50,6 +50,7 @@ namespace TELRIREX.ZalveRel.Web.Shared.Components
             {
                 builder.OpenElement(12, "div");
                 builder.AddAttribute(13, "class", "d-flex align-self-end flex-column h-10 p-3 pb-3 text-shadow-1");
+                builder.AddEventStopPropagationAttribute(19, "onclick", true);
 
                 builder.OpenComponent<DxButton>(14);
                 builder.AddComponentParameter(15, "RenderStyle", ButtonRenderStyle.Link);

@@ -289,8 +289,10 @@ public partial class ChatPage: ComponentBase, IDisposable
                     .SingleOrDefault(p => p.Id == _chatSession.PersonaId);
                 _personaGreeting = persona?.Greeting;
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                Logger.LogError(exception, "Error loading Chat Session with Id {ChatSessionId}", _chatSession.Id);
+                ShowPopup("Error", "There was an error loading this chat session, please try again later.");
             }
             finally
             {
