@@ -126,7 +126,7 @@ public class RestApiClient : IRestApiClient
       using var streamReader = new StreamReader(httpContentStream, Encoding.UTF8);
 
       int charsRead;
-      while ((charsRead = await streamReader.ReadAsync(buffer, 0, buffer.Length)) != 0)
+      while ((charsRead = await streamReader.ReadAsync(buffer.AsMemory(), cancellationToken)) != 0)
       {
          cancellationToken.ThrowIfCancellationRequested();
          yield return new string(buffer, 0, charsRead);
@@ -234,7 +234,7 @@ public class RestApiClient : IRestApiClient
 
    public async Task<int?> GetTokenCount(string content, CancellationToken cancellationToken)
    {
-      return await Post<TokenCountQuery.Text, int>(
+      return await Post<TokenCountQuery.Text, int?>(
          "/api/query/TokenCount/Text",
          new TokenCountQuery.Text(content),
          cancellationToken);
