@@ -84,6 +84,7 @@ public class Program
 
         // Get the server configuration and forward it on to the client
         using var response = await httpClient.GetAsync("/api/ClientConfiguration" + $"?ts={DateTime.UtcNow:yyyyMMddHHmm}");
+        response.EnsureSuccessStatusCode();
         using var stream = await response.Content.ReadAsStreamAsync();
         builder.Configuration
             .AddJsonStream(stream);

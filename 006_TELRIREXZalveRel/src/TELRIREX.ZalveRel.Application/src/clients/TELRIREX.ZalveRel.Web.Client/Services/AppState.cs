@@ -20,7 +20,7 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
     private readonly IServiceProvider _serviceProvider;
 
     private readonly Lazy<IApiClient> _apiClient;
-    private readonly Lazy<Task<UsageSummary>> _getUsageSummaryTask;
+    private Lazy<Task<UsageSummary>> _getUsageSummaryTask;
 
     private readonly NavigationManager _navigationManager;
 
@@ -74,7 +74,16 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
 
     public async Task LoadUsageSummary()
     {
-        UsageSummary = await _getUsageSummaryTask.Value;
+        try
+        {
+            UsageSummary = await _getUsageSummaryTask.Value;
+        }
+        catch
+        {
+            // The next call asks again.
+            _getUsageSummaryTask = new Lazy<Task<UsageSummary>>(() => _apiClient.Value.GetUsageSummary());
+            throw;
+        }
     }
 
     public async Task<bool> RefreshAuthState()
