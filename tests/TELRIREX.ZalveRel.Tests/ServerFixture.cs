@@ -22,10 +22,10 @@ namespace TELRIREX.ZalveRel.Tests;
 /// </summary>
 public sealed class ServerFixture : WebApplicationFactory<Program>
 {
-    public async Task<HttpClient> SignIn(string? user = null, Failures? failures = null)
+    public async Task<HttpClient> SignIn(string? user, Failures failures)
     {
         // Not following redirects (the sign-in reads them), and failing what the test asks to fail.
-        var http = CreateDefaultClient(new Failures.Handler(failures ?? []));
+        var http = CreateDefaultClient(new Failures.Handler(failures));
         var token = await global::ZalveRel.Server.SignIn.GetAccessTokenAsync(http, user);
         http.DefaultRequestHeaders.Authorization = new("Bearer", token);
         return http;
