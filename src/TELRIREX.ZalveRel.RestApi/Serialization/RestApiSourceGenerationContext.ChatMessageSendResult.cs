@@ -1,13 +1,7 @@
 namespace TELRIREX.ZalveRel.RestApi.Serialization;
 
-//source generationのためのtypeなどを定義する
-//partial class の上に定義
-
 internal partial class RestApiSourceGenerationContext : System.Text.Json.Serialization.JsonSerializerContext, System.Text.Json.Serialization.Metadata.IJsonTypeInfoResolver
 {
-    //1. partialでRestApiSourceGenerationContextを定義
-
-    //7. propertyを利用するクラス向けのパラメーターを作成
     private static System.Text.Json.Serialization.Metadata.JsonParameterInfoValues[] ChatMessageCompletionStreamResultCtorParamInit()
     {
         return new System.Text.Json.Serialization.Metadata.JsonParameterInfoValues[]{
@@ -22,15 +16,12 @@ internal partial class RestApiSourceGenerationContext : System.Text.Json.Seriali
         };
     }
 
-    //8. _ChatMessageSendResult つまり、TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult 
-
     /// <summary>Defines the source generated JSON serialization contract metadata for a given type.</summary>
     public System.Text.Json.Serialization.Metadata.JsonTypeInfo<TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult> ChatMessageSendResult
     {
         get => _ChatMessageSendResult ??= (System.Text.Json.Serialization.Metadata.JsonTypeInfo<TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult>)Options.GetTypeInfo(typeof(TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult));
     }
 
-    //9. _ChatMessageSendResult つまり、TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult を生成するためのファクトリーコードを書き写す
     private System.Text.Json.Serialization.Metadata.JsonTypeInfo<TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult> Create_ChatMessageSendResult(System.Text.Json.JsonSerializerOptions options)
     {
         if (!TryGetTypeInfoForRuntimeCustomConverter<TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult>(options, out System.Text.Json.Serialization.Metadata.JsonTypeInfo<TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult> jsonTypeInfo))
@@ -52,7 +43,6 @@ internal partial class RestApiSourceGenerationContext : System.Text.Json.Seriali
         return jsonTypeInfo;
     }
 
-    //10. ChatMessageSendResultPropInitを生成するためのファクトリーコードを書き写す
     private static System.Text.Json.Serialization.Metadata.JsonPropertyInfo[] ChatMessageSendResultPropInit(System.Text.Json.JsonSerializerOptions options)
     {
         System.Text.Json.Serialization.Metadata.JsonPropertyInfo[] properties = new System.Text.Json.Serialization.Metadata.JsonPropertyInfo[2];
@@ -96,7 +86,6 @@ internal partial class RestApiSourceGenerationContext : System.Text.Json.Seriali
         return properties;
     }
 
-    //11. ChatMessageSendResult に書き込む時のコードを補填
     private void ChatMessageSendResultSerializeHandler(System.Text.Json.Utf8JsonWriter writer, TELRIREX.ZalveRel.RestApi.Models.ChatMessageSendResult value)
     {
         if (value == null)
@@ -115,7 +104,6 @@ internal partial class RestApiSourceGenerationContext : System.Text.Json.Seriali
         writer.WriteEndObject();
     }
 
-    //12. ChatMessageSendResult を作成する方法を実装
     private static System.Text.Json.Serialization.Metadata.JsonParameterInfoValues[] ChatMessageSendResultCtorParamInit()
     {
         return new System.Text.Json.Serialization.Metadata.JsonParameterInfoValues[]{
@@ -138,7 +126,6 @@ internal partial class RestApiSourceGenerationContext : System.Text.Json.Seriali
         };
     }
 
-    //https://learn.microsoft.com/ja-jp/dotnet/standard/serialization/system-text-json/source-generation-modes?pivots=dotnet-9-0
     /// <summary>Defines the source generated JSON serialization contract metadata for a given type.</summary>
     public System.Text.Json.Serialization.Metadata.JsonTypeInfo<TELRIREX.ZalveRel.RestApi.Models.ChatSession> ChatSession
     {
