@@ -1,4 +1,5 @@
 using TELRIREX.ZalveRel.RestApi.Models;
+using TELRIREX.ZalveRel.RestApi.Protocols;
 using TELRIREX.ZalveRel.RestApi.Protocols.Commands;
 using TELRIREX.ZalveRel.RestApi.Protocols.Queries;
 using TELRIREX.ZalveRel.RestApi.Serialization;
@@ -28,7 +29,7 @@ public class RestApiClient : IRestApiClient
    {
       try
       {
-         var clientContext = await _httpClient.GetFromJsonAsync<ClientContext>("/api/query/ClientContext", _jsonSerializerOptions, cancellationToken);
+         var clientContext = await _httpClient.GetFromJsonAsync<ClientContext>(ApiRoutes.Queries.ClientContext, _jsonSerializerOptions, cancellationToken);
          if (clientContext is null)
          {
             if (_onAccessDenied != null)
@@ -52,7 +53,7 @@ public class RestApiClient : IRestApiClient
    public async Task<List<ChatSession>> GetChatSessionList(CancellationToken cancellationToken)
    {
       return await Post<ChatSessionQuery.List, List<ChatSession>>(
-         "/api/query/ChatSession/List",
+         ApiRoutes.Queries.ChatSession.List,
          new ChatSessionQuery.List(),
          cancellationToken);
    }
@@ -60,7 +61,7 @@ public class RestApiClient : IRestApiClient
    public async Task<List<ChatMessage>> GetChatSessionMessageList(Guid chatSessionId, CancellationToken cancellationToken)
    {
       return await Post<ChatMessageQuery.List, List<ChatMessage>>(
-         "/api/query/ChatMessage/List",
+         ApiRoutes.Queries.ChatMessage.List,
          new ChatMessageQuery.List(chatSessionId),
          cancellationToken);
    }
@@ -68,7 +69,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<ChatSessionStartResult, ChatErrorInfo>?> StartChatSession(Guid personaId, string content, IReadOnlyList<Guid> fileIds, CancellationToken cancellationToken)
    {
       return await Post<ChatSessionCommand.Start, Result<ChatSessionStartResult, ChatErrorInfo>>(
-         "/api/command/ChatSession/Start",
+         ApiRoutes.Commands.ChatSession.Start,
          new ChatSessionCommand.Start(personaId, content, null, null, fileIds),
          cancellationToken);
    }
@@ -76,7 +77,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<ChatMessageSendResult, ChatErrorInfo>?> SendChatMessage(Guid chatSessionId, string content, CancellationToken cancellationToken)
    {
       return await Post<ChatMessageCommand.Send, Result<ChatMessageSendResult, ChatErrorInfo>>(
-         "/api/command/ChatMessage/Send",
+         ApiRoutes.Commands.ChatMessage.Send,
          new ChatMessageCommand.Send(chatSessionId, content),
          cancellationToken);
    }
@@ -84,7 +85,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<ChatMessage, ChatErrorInfo>?> RegenerateAssistantMessage(Guid chatSessionId, Guid assistantMessageId, CancellationToken cancellationToken = default)
    {
       return await Post<ChatMessageCommand.RegenerateAssistantMessage, Result<ChatMessage, ChatErrorInfo>>(
-         "/api/command/ChatMessage/RegenerateAssistantMessage",
+         ApiRoutes.Commands.ChatMessage.RegenerateAssistantMessage,
          new ChatMessageCommand.RegenerateAssistantMessage(chatSessionId, assistantMessageId),
          cancellationToken);
    }
@@ -92,7 +93,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<ChatMessageSendResult, ChatErrorInfo>?> ResendUserMessage(Guid chatSessionId, Guid userMessageId, string content, CancellationToken cancellationToken)
    {
       return await Post<ChatMessageCommand.ResendUserMessage, Result<ChatMessageSendResult, ChatErrorInfo>>(
-         "/api/command/ChatMessage/ResendUserMessage",
+         ApiRoutes.Commands.ChatMessage.ResendUserMessage,
          new ChatMessageCommand.ResendUserMessage(chatSessionId, userMessageId, content),
          cancellationToken);
    }
@@ -100,7 +101,7 @@ public class RestApiClient : IRestApiClient
    public async Task SetChatMessageActiveSuccessor(Guid chatSessionId, Guid chatMessageId, Guid chatMessageSuccessorId, CancellationToken cancellationToken)
    {
       await Post<ChatMessageCommand.SetActiveSuccessor>(
-         "/api/command/ChatMessage/SetActiveSuccessor",
+         ApiRoutes.Commands.ChatMessage.SetActiveSuccessor,
          new ChatMessageCommand.SetActiveSuccessor(chatSessionId, chatMessageId, chatMessageSuccessorId),
          cancellationToken);
    }
@@ -108,14 +109,14 @@ public class RestApiClient : IRestApiClient
    public async Task<UserFeedback> SetChatMessageUserFeedback(Guid chatMessageId, UserFeedback userFeedback, CancellationToken cancellationToken)
    {
       return await Post<ChatMessageCommand.SetUserFeedback, UserFeedback>(
-         "/api/command/ChatMessage/SetUserFeedback",
+         ApiRoutes.Commands.ChatMessage.SetUserFeedback,
          new ChatMessageCommand.SetUserFeedback(chatMessageId, userFeedback),
          cancellationToken);
    }
 
    public virtual async IAsyncEnumerable<string> GetChatMessageCompletionStream(Guid chatSessionId, Guid responseMessageId, [EnumeratorCancellation] CancellationToken cancellationToken)
    {
-      using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, "/api/command/ChatMessage/StreamCompletion");
+      using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, ApiRoutes.Commands.ChatMessage.StreamCompletion);
       var request = new ChatMessageCommand.StreamCompletion(chatSessionId, responseMessageId);
       httpRequestMessage.Content = JsonContent.Create(request, options: _jsonSerializerOptions);
       ConfigureHttpRequestMessageForStreamingResponse(httpRequestMessage);
@@ -136,7 +137,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<ChatMessageCompletionStreamResult, ChatErrorInfo>?> GetChatMessageCompletionStreamResult(Guid responseMessageId, CancellationToken cancellationToken)
    {
       return await Post<ChatMessageQuery.StreamCompletionResult, Result<ChatMessageCompletionStreamResult, ChatErrorInfo>>(
-         "/api/query/ChatMessage/StreamCompletionResult",
+         ApiRoutes.Queries.ChatMessage.StreamCompletionResult,
          new ChatMessageQuery.StreamCompletionResult(responseMessageId),
          cancellationToken);
    }
@@ -144,7 +145,7 @@ public class RestApiClient : IRestApiClient
    public async Task<string> RenameChatSession(Guid chatSessionId, string name, CancellationToken cancellationToken)
    {
       return await Post<ChatSessionCommand.Rename, string>(
-         "/api/command/ChatSession/Rename",
+         ApiRoutes.Commands.ChatSession.Rename,
          new ChatSessionCommand.Rename(chatSessionId, name),
          cancellationToken);
    }
@@ -152,7 +153,7 @@ public class RestApiClient : IRestApiClient
    public async Task DeleteChatSession(Guid chatSessionId, CancellationToken cancellationToken)
    {
       await Post<ChatSessionCommand.Delete>(
-         "/api/command/ChatSession/Delete",
+         ApiRoutes.Commands.ChatSession.Delete,
          new ChatSessionCommand.Delete(chatSessionId),
          cancellationToken);
    }
@@ -160,7 +161,7 @@ public class RestApiClient : IRestApiClient
    public async Task<File> FileAddByHash(string fileName, ReadOnlyMemory<byte> sha256Hash, CancellationToken cancellationToken)
    {
       return await Post<FileCommand.AddByHash, File>(
-         "/api/command/File/AddByHash",
+         ApiRoutes.Commands.File.AddByHash,
          new FileCommand.AddByHash(fileName, sha256Hash),
          cancellationToken);
    }
@@ -168,7 +169,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<FileChunkedUploadSession, FileUploadError>?> FileChunkedUploadStart(string fileName, long size, CancellationToken cancellationToken)
    {
       return await Post<FileCommand.ChunkedUploadStart, Result<FileChunkedUploadSession, FileUploadError>>(
-         "/api/command/File/ChunkedUploadStart",
+         ApiRoutes.Commands.File.ChunkedUploadStart,
          new FileCommand.ChunkedUploadStart(fileName, size),
          cancellationToken);
    }
@@ -176,7 +177,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<Unit, FileUploadError>?> FileChunkedUploadChunk(Guid id, long offset, ReadOnlyMemory<byte> data, CancellationToken cancellationToken)
    {
       return await Post<FileCommand.ChunkedUploadChunk, Result<Unit, FileUploadError>>(
-         "/api/command/File/ChunkedUploadChunk",
+         ApiRoutes.Commands.File.ChunkedUploadChunk,
          new FileCommand.ChunkedUploadChunk(id, offset, data),
          cancellationToken);
    }
@@ -184,14 +185,14 @@ public class RestApiClient : IRestApiClient
    public async Task<Result<File, FileUploadError>?> FileChunkedUploadFinalize(Guid id, ReadOnlyMemory<byte> sha256Hash, CancellationToken cancellationToken)
    {
       return await Post<FileCommand.ChunkedUploadFinalize, Result<File, FileUploadError>>(
-         "/api/command/File/ChunkedUploadFinalize",
+         ApiRoutes.Commands.File.ChunkedUploadFinalize,
          new FileCommand.ChunkedUploadFinalize(id, sha256Hash),
          cancellationToken);
    }
 
    public virtual async IAsyncEnumerable<IngestionStatus> FileIngest(Guid fileId, [EnumeratorCancellation] CancellationToken cancellationToken)
    {
-      using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, "/api/command/File/Ingest");
+      using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, ApiRoutes.Commands.File.Ingest);
       httpRequestMessage.Content = JsonContent.Create(new FileCommand.Ingest(fileId), options: _jsonSerializerOptions);
       ConfigureHttpRequestMessageForStreamingResponse(httpRequestMessage);
       using var httpResponse = await _httpClient.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
@@ -211,7 +212,7 @@ public class RestApiClient : IRestApiClient
    public async Task<List<Persona>> GetPersonaList(CancellationToken cancellationToken)
    {
       return await Post<PersonaQuery.List, List<Persona>>(
-         "/api/query/Persona/List",
+         ApiRoutes.Queries.Persona.List,
          new PersonaQuery.List(),
          cancellationToken);
    }
@@ -219,7 +220,7 @@ public class RestApiClient : IRestApiClient
    public async Task<Persona> GetPersona(Guid personaId, CancellationToken cancellationToken)
    {
       return await Post<PersonaQuery.Single, Persona>(
-         "/api/query/Persona/Single",
+         ApiRoutes.Queries.Persona.Single,
          new PersonaQuery.Single(personaId),
          cancellationToken);
    }
@@ -227,7 +228,7 @@ public class RestApiClient : IRestApiClient
    public async Task<PersonaDetail> GetPersonaDetail(Guid personaId, CancellationToken cancellationToken)
    {
       return await Post<PersonaQuery.Detail, PersonaDetail>(
-         "/api/query/Persona/Detail",
+         ApiRoutes.Queries.Persona.Detail,
          new PersonaQuery.Detail(personaId),
          cancellationToken);
    }
@@ -235,7 +236,7 @@ public class RestApiClient : IRestApiClient
    public async Task<int?> GetTokenCount(string content, CancellationToken cancellationToken)
    {
       return await Post<TokenCountQuery.Text, int?>(
-         "/api/query/TokenCount/Text",
+         ApiRoutes.Queries.TokenCount.Text,
          new TokenCountQuery.Text(content),
          cancellationToken);
    }
