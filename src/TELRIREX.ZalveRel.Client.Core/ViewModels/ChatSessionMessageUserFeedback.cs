@@ -82,7 +82,7 @@ public partial class ChatSessionMessageUserFeedback : ObservableObject, IViewMod
     set => SetTraitFlagProperty(value, UserFeedbackTraits.Relevance);
   }
 
-  public int CommentMaxLength => 200;
+  public int CommentMaxLength => UserFeedback.Constants.CommentMaxLength;
 
   public bool CanCancelEdit => !IsBusy && IsEditing;
   public bool CanDelete => !IsBusy && IsEditing && !UserFeedback.IsEmpty(CurrentUserFeedback);
@@ -146,7 +146,7 @@ public partial class ChatSessionMessageUserFeedback : ObservableObject, IViewMod
   }
 
   [RelayCommand(CanExecute = nameof(CanDelete))]
-  private Task Delete(CancellationToken cancellation)
+  private Task Delete(CancellationToken cancellationToken)
   {
     App.ShowDialog(DialogButtons.YesNo, "Confirm Deletion", "Are you sure you want to delete this feedback? This action cannot be undone.",
       OnDeleteAccepted);

@@ -8,7 +8,7 @@ public record FileUploadAddFilesResult
 	IReadOnlyList<FileUploadAddFileResult> NonSuccesses 
 ) : IViewModel
 {
-	public bool HasSuccesses = Successes.Count > 0;
+	public bool HasSuccesses => Successes.Count > 0;
 
 
 	public bool HasNonSuccesses => NonSuccesses.Count > 0;
