@@ -21,17 +21,13 @@ public class ClientContextProvider : IClientContextProvider
     {
         if (_clientContext == null)
         {
-            var clientContext = await Load(_serviceProvider, cancellationToken).ConfigureAwait(false);
-
-            _clientContext = clientContext;
+            _clientContext = await Load(_serviceProvider, cancellationToken).ConfigureAwait(false);
         }
     }
 
     private static async Task<IClientContext> Load(IServiceProvider serviceProvider, CancellationToken cancellationToken)
     {
         var restApiClient = serviceProvider.GetRequiredService<IRestApiClient>();
-        var clientContext = await restApiClient.GetClientContext(cancellationToken).ConfigureAwait(false);
-
-        return clientContext;
+        return await restApiClient.GetClientContext(cancellationToken).ConfigureAwait(false);
     }
 }

@@ -22,12 +22,10 @@ public abstract partial class Dialog(App app, DialogButtons buttons, string titl
     {
         get
         {
-            var s = Buttons;
-
             return (Buttons & DialogButtons.Accept) == DialogButtons.Accept
-                ? (s & DialogButtons.Yes) == DialogButtons.Yes
+                ? (Buttons & DialogButtons.Yes) == DialogButtons.Yes
                     ? "Yes"
-                    : (s & DialogButtons.Accept) == DialogButtons.Accept
+                    : (Buttons & DialogButtons.Accept) == DialogButtons.Accept
                         ? "OK"
                         : throw new InvalidEnumArgumentException(nameof(Buttons), (int)Buttons, typeof(DialogButtons))
                 : null;
@@ -38,12 +36,10 @@ public abstract partial class Dialog(App app, DialogButtons buttons, string titl
     {
         get
         {
-            var s = Buttons;
-
             return (Buttons & DialogButtons.Reject) == DialogButtons.Reject
-                ? (s & DialogButtons.No) == DialogButtons.No
+                ? (Buttons & DialogButtons.No) == DialogButtons.No
                     ? "No"
-                    : (s & DialogButtons.Reject) == DialogButtons.Reject
+                    : (Buttons & DialogButtons.Reject) == DialogButtons.Reject
                         ? "Cancel"
                         : throw new InvalidEnumArgumentException(nameof(Buttons), (int)Buttons, typeof(DialogButtons))
                 : null;
