@@ -6,7 +6,7 @@ public interface IMarkdownService
 {
     MarkdownDocument Parse(string markdown);
 
-    MarkdownDocument ParseIsolatingYamlFrontmatter(string markdown);
+    MarkdownDocument ParseIsolatingYamlFrontMatter(string markdown);
 
     MarkdownDocument ParseIsolatingYamlFrontMatter(string markdown, out string markdownWithoutYamlFrontMatter);
 

@@ -70,7 +70,7 @@ internal class MarkdownService : IMarkdownService
         return string.IsNullOrEmpty(markdown) ? new MarkdownDocument() : Markdown.Parse(markdown, _pipeline);
     }
 
-    public MarkdownDocument ParseIsolatingYamlFrontmatter(string markdown)
+    public MarkdownDocument ParseIsolatingYamlFrontMatter(string markdown)
     {
         if (string.IsNullOrEmpty(markdown)) return new MarkdownDocument();
 

@@ -190,13 +190,12 @@ public class App : ObservableRecipient, IViewModel,
     public async ValueTask<bool> PushNavigate(INavigableViewModel navigableViewModel, CancellationToken cancellationToken = default)
     {
         INavigableViewModel? oldNavigableViewModel = _navigableViewModelStack.Count != 0 ? _navigableViewModelStack[^1] : null;
-        INavigableViewModel? newNavigableViewModel = navigableViewModel;
 
         //
         // Fire navigation events
         // 
 
-        if (await InvokeNavigableViewNavigationEvents(oldNavigableViewModel, newNavigableViewModel, cancellationToken))
+        if (await InvokeNavigableViewNavigationEvents(oldNavigableViewModel, navigableViewModel, cancellationToken))
         {
             // The old view model has notified us that it should not be navigated away from.
             return true;
@@ -207,7 +206,7 @@ public class App : ObservableRecipient, IViewModel,
         //
 
         OnPropertyChanging(nameof(CurrentNavigableViewModel));
-        _navigableViewModelStack.Add(newNavigableViewModel);
+        _navigableViewModelStack.Add(navigableViewModel);
         OnPropertyChanged(nameof(CurrentNavigableViewModel));
 
         return false;
@@ -225,10 +224,10 @@ public class App : ObservableRecipient, IViewModel,
         // Fire navigation events
         // 
 
-        INavigableViewModel oldNVM = _navigableViewModelStack[^1];
-        INavigableViewModel? newNVM = _navigableViewModelStack.Count != 1 ? _navigableViewModelStack[^2] : null;
+        INavigableViewModel oldNavigableViewModel = _navigableViewModelStack[^1];
+        INavigableViewModel? newNavigableViewModel = _navigableViewModelStack.Count != 1 ? _navigableViewModelStack[^2] : null;
 
-        if (await InvokeNavigableViewNavigationEvents(oldNVM, newNVM, cancellationToken))
+        if (await InvokeNavigableViewNavigationEvents(oldNavigableViewModel, newNavigableViewModel, cancellationToken))
         {
             // The old view model has notified us that it should not be navigated away from.
             return true;
@@ -239,9 +238,9 @@ public class App : ObservableRecipient, IViewModel,
         //
 
         OnPropertyChanging(nameof(CurrentNavigableViewModel));
-        if (oldNVM is IDisposable disposable)
+        if (oldNavigableViewModel is IDisposable disposable)
         {
-            bool isSingleInstance = _navigableViewModelStack.Count(x => x == oldNVM) == 1;
+            bool isSingleInstance = _navigableViewModelStack.Count(x => x == oldNavigableViewModel) == 1;
             _navigableViewModelStack.RemoveAt(_navigableViewModelStack.Count - 1);
             OnPropertyChanged(nameof(CurrentNavigableViewModel));
             if (isSingleInstance)

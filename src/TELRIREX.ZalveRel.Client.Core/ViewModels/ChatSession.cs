@@ -376,11 +376,11 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       return await sendResult.Value.Match(
         async (ChatMessageSendResult sendMessageResult) =>
         {
-          var (msg, responseMessage) = sendMessageResult;
+          var (userMessage, responseMessage) = sendMessageResult;
           CurrentChatSession = CurrentChatSession with { WhenLastActivity = responseMessage.Timestamp };
           Messenger.Send(new ChatSessionUpdated(CurrentChatSession), CurrentChatSession.Id);
           _timelineNavigator.RemoveLast();
-          _timelineNavigator.AddSuccessor(predecessorId, msg);
+          _timelineNavigator.AddSuccessor(predecessorId, userMessage);
           _timelineNavigator.Add(responseMessage);
           await Functions.Yield();
 
@@ -404,7 +404,6 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
     await App.GetRestApiClient().SetChatMessageActiveSuccessor(CurrentChatSession!.Id,
       predecessorId, variantId, cancellationToken);
     _timelineNavigator.SetActiveSuccessor(predecessorId, variantId);
-    await Task.CompletedTask;
   }
 
   internal Markdig.Syntax.MarkdownDocument ParseMarkdown(ChatAuthorRole authorRole, string markdown)
@@ -414,7 +413,7 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
       if (Persona?.EmbeddingCollectionKeys?.Any() == true ||
         CurrentChatSession?.Files.Any() == true)
       {
-        return _markdownService.ParseIsolatingYamlFrontmatter(markdown);
+        return _markdownService.ParseIsolatingYamlFrontMatter(markdown);
       }
     }
 
@@ -442,20 +441,20 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
         }
 
         return await startResult.Value.Match(
-          async (ChatSessionStartResult startResult) =>
+          async (ChatSessionStartResult chatSessionStartResult) =>
           {
-            CurrentChatSession = startResult.ChatSession;
+            CurrentChatSession = chatSessionStartResult.ChatSession;
             Messenger.Send(new ChatSessionCreated(CurrentChatSession));
 
             autoNameSessionTask = restApiClient.RenameChatSession(
               CurrentChatSession.Id, null, cancellationToken);
 
             _timelineNavigator.RemoveLast();
-            _timelineNavigator.Add(startResult.SystemMessage);
-            _timelineNavigator.Add(startResult.UserMessage);
+            _timelineNavigator.Add(chatSessionStartResult.SystemMessage);
+            _timelineNavigator.Add(chatSessionStartResult.UserMessage);
             await Functions.Yield();
 
-            _timelineNavigator.Add(startResult.ResponseMessage);
+            _timelineNavigator.Add(chatSessionStartResult.ResponseMessage);
             await Functions.Yield();
 
             var responseChatSessionMessage = _messagesView.Last().View;
@@ -476,9 +475,9 @@ public partial class ChatSession : ObservableRecipient, INavigableViewModel,
         }
 
         return await sendResult.Value.Match(
-          async (ChatMessageSendResult sendResult) =>
+          async (ChatMessageSendResult chatMessageSendResult) =>
           {
-            var (userMessage, responseMessage) = sendResult;
+            var (userMessage, responseMessage) = chatMessageSendResult;
             CurrentChatSession = CurrentChatSession with { WhenLastActivity = responseMessage.Timestamp };
             Messenger.Send(new ChatSessionUpdated(CurrentChatSession), CurrentChatSession.Id);
             _timelineNavigator.RemoveLast();

@@ -64,7 +64,7 @@ public class ChatSessionPersonaListItemDetail(App app, Guid personaId) : Observa
         if (personaDetail.EmbeddingCollections is null || personaDetail.EmbeddingCollections.Count == 0)
             return ImmutableList<ChatSessionPersonaListItemDetailEmbeddingCollection>.Empty;
 
-        var noChild = personaDetail.EmbeddingCollections
+        var withoutChildren = personaDetail.EmbeddingCollections
             .Where(static x => x.Children is null || x.Children.Count == 0)
             .Select(static x => new ChatSessionPersonaListItemDetailEmbeddingCollection(null, null, x.Key, x.Name));
 
@@ -74,7 +74,7 @@ public class ChatSessionPersonaListItemDetail(App app, Guid personaId) : Observa
                 static x => x.Children!,
                 static (parent, child) => new ChatSessionPersonaListItemDetailEmbeddingCollection(parent.Key, parent.Name, child.Key, child.Name));
 
-        return noChild.Concat(withChildren).ToImmutableList();
+        return withoutChildren.Concat(withChildren).ToImmutableList();
     }
 }
 

@@ -82,17 +82,17 @@ public partial class Disclaimer : ObservableRecipient, IViewModel, IRecipient<Cl
 
     private async Task LoadState(IKeyValueStore? keyValueStore, CancellationToken cancellationToken)
     {
-        var cui = _app.ClientContext.ClientUserInterfaceSettings;
+        var clientUserInterfaceSettings = _app.ClientContext.ClientUserInterfaceSettings;
 
-        if (IsVisible = !String.IsNullOrWhiteSpace(cui.Disclaimer))
+        if (IsVisible = !String.IsNullOrWhiteSpace(clientUserInterfaceSettings.Disclaimer))
         {
             IsAcknowledged = false;
 
             keyValueStore ??= _app.GetService<IKeyValueStore>();
             if (keyValueStore is not null)
             {
-                var model = await keyValueStore.GetValue<Acknowledgment>(Acknowledgment.StorageKey, cancellationToken);
-                if (model?.IsValid(cui) == true)
+                var acknowledgment = await keyValueStore.GetValue<Acknowledgment>(Acknowledgment.StorageKey, cancellationToken);
+                if (acknowledgment?.IsValid(clientUserInterfaceSettings) == true)
                 {
                     IsAcknowledged = true;
                 }
@@ -100,7 +100,7 @@ public partial class Disclaimer : ObservableRecipient, IViewModel, IRecipient<Cl
                 {
                     IsAcknowledged = false;
 
-                    if (model is not null)
+                    if (acknowledgment is not null)
                     {
                         // Invalid acknowledgment found, remove from storage
                         await keyValueStore.RemoveValue(Acknowledgment.StorageKey, cancellationToken);

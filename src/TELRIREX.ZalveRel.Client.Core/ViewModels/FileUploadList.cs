@@ -108,14 +108,14 @@ public partial class FileUploadList : ObservableObject, IViewModel, IDisposable
 			}
 		}
 
-		FileUploadAddFilesResult result2 = new FileUploadAddFilesResult(successes, nonSuccesses);
+		FileUploadAddFilesResult addFilesResult = new FileUploadAddFilesResult(successes, nonSuccesses);
 
-		if (result2.HasNonSuccesses)
+		if (addFilesResult.HasNonSuccesses)
 		{
-			App.ShowDialog(DialogButtons.Accept, "Warning", result2, null, null);
+			App.ShowDialog(DialogButtons.Accept, "Warning", addFilesResult, null, null);
 		}
 
-		if (result2.HasSuccesses)
+		if (addFilesResult.HasSuccesses)
 		{
 			await BeginUploads(cancellationToken);
 		}
@@ -201,8 +201,8 @@ public partial class FileUploadList : ObservableObject, IViewModel, IDisposable
 			result |= FileUploadCandidateResult.OverMaxCount;
 		}
 
-		long? maxFileSize1 = AllowedFileExtensions.TryGetValue(Path.GetExtension(candidate.Name), out long? maxFileSize) ? maxFileSize : null;
-		long effectiveMaxFileSize = maxFileSize1 ?? MaxFileSize;
+		long? extensionMaxFileSize = AllowedFileExtensions.TryGetValue(extension, out long? maxFileSize) ? maxFileSize : null;
+		long effectiveMaxFileSize = extensionMaxFileSize ?? MaxFileSize;
 		if (candidate.Size > effectiveMaxFileSize)
 		{
 			result |= FileUploadCandidateResult.OverMaxSize;
@@ -268,10 +268,10 @@ public partial class FileUploadList : ObservableObject, IViewModel, IDisposable
 		}
 		foreach (object? item in list)
 		{
-			if (item is FileUploadListItem fileUpload)
+			if (item is FileUploadListItem fileUploadListItem)
 			{
-				fileUpload.PropertyChanged -= OnItemPropertyChanged;
-				fileUpload.Dispose();
+				fileUploadListItem.PropertyChanged -= OnItemPropertyChanged;
+				fileUploadListItem.Dispose();
 			}
 		}
 	}

@@ -9,7 +9,7 @@ namespace TELRIREX.ZalveRel.Client.ViewModels;
 
 public partial class FileUploadListItem : ObservableObject, IViewModel, IDisposable
 {
-	readonly FileUploadList _fileUploader;
+	readonly FileUploadList _fileUploadList;
 	
 	readonly string _name;
 	readonly long _size;
@@ -20,9 +20,9 @@ public partial class FileUploadListItem : ObservableObject, IViewModel, IDisposa
 	FileUploadStatus _status;
 	double _percentComplete;
 
-	public FileUploadListItem(FileUploadList fileUploader, string name, long size, Stream stream)
+	public FileUploadListItem(FileUploadList fileUploadList, string name, long size, Stream stream)
 	{
-		_fileUploader = fileUploader;
+		_fileUploadList = fileUploadList;
 		_name = name;
 		_size = size;
 		_stream = stream;
@@ -107,7 +107,7 @@ public partial class FileUploadListItem : ObservableObject, IViewModel, IDisposa
 
 	public async Task Upload()
 	{
-		IFileUpload fileUpload = _fileUploader.App.GetRequiredService<IFileUpload>();
+		IFileUpload fileUpload = _fileUploadList.App.GetRequiredService<IFileUpload>();
 
 		await foreach (FileUploadStatus status in fileUpload.Execute(_name, _size, _stream, _cancellationTokenSource.Token))
 		{
@@ -131,7 +131,7 @@ public partial class FileUploadListItem : ObservableObject, IViewModel, IDisposa
 	[RelayCommand(CanExecute = nameof(IsDeletable))]
 	Task Delete(CancellationToken cancellationToken)
 	{
-		_fileUploader.Remove(this);
+		_fileUploadList.Remove(this);
 		return Task.CompletedTask;
 	}
 
