@@ -1,13 +1,4 @@
-using System.Text.Json.Serialization;
-
 namespace TELRIREX.ZalveRel.Client.Blazor.Services.JsInterop;
-
-public enum ScrollBehavior
-{
-    Auto,
-    Smooth,
-    Instant
-}
 
 public enum ScrollIntoViewAlignment
 {
