@@ -103,7 +103,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                    builder.AddComponentParameter(3, nameof(CommandButton.IconCssClass),
                                                  args.IconCssClass);
                    builder.AddComponentParameter(4, nameof(CommandButton.SizeMode),
-                                                 (SizeMode?)SizeMode.Large);
+                                                 SizeMode.Large);
                    builder.AddComponentParameter(5, nameof(CommandButton.RenderStyleMode),
                                                  ButtonRenderStyleMode.Text);
                    builder.AddComponentParameter(6, nameof(CommandButton.Command),

@@ -65,7 +65,7 @@ public class ChatSessionListView : ViewModelViewBase<ChatSessionList>
         __builder.AddComponentParameter(34, "IndicatorAreaVisible", false);
         __builder.AddComponentParameter(35, "IsContentBlocked", true);
         __builder.AddComponentParameter(36, "PositionTarget", "#chatSessionListView");
-        __builder.AddComponentParameter(37, "SizeMode", (DevExpress.Blazor.SizeMode?)DevExpress.Blazor.SizeMode.Medium);
+        __builder.AddComponentParameter(37, "SizeMode", DevExpress.Blazor.SizeMode.Medium);
         __builder.AddComponentParameter(38, "Text", text);
         __builder.AddComponentParameter(39, "Visible", isVisible);
         __builder.CloseComponent();

@@ -41,7 +41,7 @@ public class ChatSessionMessageBlockView : ViewModelViewBase<ChatSessionMessageB
             __builder.AddComponentParameter(3, "Click", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, this.OnClickCopy));
             __builder.AddComponentParameter(4, "CssClass", "rounded-0 float-end");
             __builder.AddComponentParameter(5, "CssStyle", "width:32px;height:32px;margin-top:-12px;margin-right:-12px;");
-            __builder.AddComponentParameter(6, "SizeMode", (DevExpress.Blazor.SizeMode?)DevExpress.Blazor.SizeMode.Large);
+            __builder.AddComponentParameter(6, "SizeMode", DevExpress.Blazor.SizeMode.Large);
             __builder.CloseComponent();
             __builder.AddMarkupContent(7, "\r\n        ");
             __builder.OpenElement(8, "div");

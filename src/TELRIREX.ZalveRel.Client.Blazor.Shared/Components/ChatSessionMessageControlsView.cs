@@ -40,7 +40,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(5, "IconCssClass", "bi bi-chevron-left");
                     builder.AddComponentParameter(6, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(7, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(8, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(8, "SizeMode", SizeMode.Large);
                     builder.CloseComponent();
 
                     builder.OpenElement(9, "div");
@@ -56,7 +56,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(17, "IconCssClass", "bi bi-chevron-right");
                     builder.AddComponentParameter(18, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(19, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(20, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(20, "SizeMode", SizeMode.Large);
                     builder.CloseComponent();
                 }
 
@@ -68,7 +68,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(24, "IconCssClass", "bi bi-pencil");
                     builder.AddComponentParameter(25, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(26, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(27, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(27, "SizeMode", SizeMode.Large);
                     builder.AddComponentParameter(28, "Tooltip", "Edit message");
                     builder.CloseComponent();
                 }
@@ -78,7 +78,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.OpenComponent<CopyButton>(29);
                     builder.AddComponentParameter(30, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, OnCopyClick));
                     builder.AddComponentParameter(31, "CssClass", ButtonCssClass);
-                    builder.AddComponentParameter(32, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(32, "SizeMode", SizeMode.Large);
                     builder.CloseComponent();
                 }
 
@@ -90,7 +90,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(36, "IconCssClass", "bi bi-arrow-repeat");
                     builder.AddComponentParameter(37, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(38, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(39, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(39, "SizeMode", SizeMode.Large);
                     builder.AddComponentParameter(40, "Tooltip", "Regenerate");
                     builder.CloseComponent();
                 }
@@ -102,7 +102,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(44, "IconCssClass", "bi bi-arrow-repeat");
                     builder.AddComponentParameter(45, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(46, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(47, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(47, "SizeMode", SizeMode.Large);
                     builder.AddComponentParameter(48, "Tooltip", "Regenerate");
                     builder.CloseComponent();
                 }
@@ -115,7 +115,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     builder.AddComponentParameter(52, "IconCssClass", ToggleUserFeedbackButtonIconCssClass);
                     builder.AddComponentParameter(53, "RenderStyle", ButtonRenderStyle.Secondary);
                     builder.AddComponentParameter(54, "RenderStyleMode", ButtonRenderStyleMode.Text);
-                    builder.AddComponentParameter(55, "SizeMode", (SizeMode?)SizeMode.Large);
+                    builder.AddComponentParameter(55, "SizeMode", SizeMode.Large);
                     builder.AddComponentParameter(56, "Tooltip", "Bad response");
                     builder.AddComponentReferenceCapture(57, component => _btnToggleUserFeedback = (CommandButton)component);
                     builder.CloseComponent();

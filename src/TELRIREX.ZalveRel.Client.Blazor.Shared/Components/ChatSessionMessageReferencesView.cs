@@ -2,7 +2,6 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace TELRIREX.ZalveRel.Client.Blazor.Components
@@ -21,7 +20,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             builder.AddMarkupContent(4, "<h5 class=\"card-title\">References</h5>\r\n        ");
 
             builder.OpenComponent<DxAccordion>(5);
-            builder.AddComponentParameter(6, "Data", (IEnumerable)References);
+            builder.AddComponentParameter(6, "Data", References);
             builder.AddAttribute(7, "DataMappings", (RenderFragment)(mappingsBuilder =>
             {
                 mappingsBuilder.OpenComponent<DxAccordionDataMapping>(8);

@@ -28,9 +28,9 @@ public class MessageDialogView : ComponentBase
         __builder.AddComponentParameter(11, "Scrollable", false);
         __builder.AddComponentParameter(12, "ShowCloseButton", false);
         __builder.AddComponentParameter(13, "ShowFooter", true);
-        __builder.AddComponentParameter(14, "SizeMode", (SizeMode?)SizeMode.Large);
+        __builder.AddComponentParameter(14, "SizeMode", SizeMode.Large);
         __builder.AddComponentParameter(15, "Visible", true);
-        __builder.AddComponentParameter(16, "ZIndex", (int?)2000);
+        __builder.AddComponentParameter(16, "ZIndex", 2000);
         __builder.AddAttribute(17, "FooterContentTemplate", (RenderFragment<IPopupElementInfo>)(context => footerBuilder =>
         {
             if (ViewModel.Buttons.HasFlag(DialogButtons.Accept))
@@ -49,7 +49,7 @@ public class MessageDialogView : ComponentBase
     {
         builder.OpenComponent<CommandButton>(sequence);
         builder.AddComponentParameter(sequence + 1, "Text", text);
-        builder.AddComponentParameter(sequence + 2, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(sequence + 2, "SizeMode", SizeMode.Large);
         builder.AddComponentParameter(sequence + 3, "CssClass", "popup-button my-1 ms-2");
         builder.AddComponentParameter(sequence + 4, "RenderStyle", renderStyle);
         builder.AddComponentParameter(sequence + 5, "Command", command);

@@ -58,7 +58,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
         builder.OpenElement(3, "div");
         builder.AddAttribute(4, "class", "card-header p-0");
         builder.OpenComponent<DxMenu>(5);
-        builder.AddComponentParameter(6, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(6, "SizeMode", SizeMode.Large);
         builder.AddComponentParameter(7, "ItemsPosition", ItemPosition.End);
         builder.AddComponentParameter(8, "CssClass", "telrirexMenu w-100 h-100");
         builder.AddComponentParameter(9, "DisplayMode", MenuDisplayMode.Auto);
@@ -78,7 +78,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
         builder.OpenElement(18, "div");
         builder.AddAttribute(19, "class", "card-footer p-0");
         builder.OpenComponent<DxMenu>(20);
-        builder.AddComponentParameter(21, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(21, "SizeMode", SizeMode.Large);
         builder.AddComponentParameter(22, "ItemsPosition", ItemPosition.End);
         builder.AddComponentParameter(23, "CssClass", "telrirexMenu w-100 h-100");
         builder.AddComponentParameter(24, "DropDownActionMode", MenuDropDownActionMode.Hover);
@@ -98,7 +98,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
         builder.AddComponentParameter(31, "IndicatorAreaVisible", false);
         builder.AddComponentParameter(32, "IsContentBlocked", true);
         builder.AddComponentParameter(33, "PositionTarget", "#persona-builder-edit");
-        builder.AddComponentParameter(34, "SizeMode", (SizeMode?)SizeMode.Medium);
+        builder.AddComponentParameter(34, "SizeMode", SizeMode.Medium);
         builder.AddComponentParameter(35, "Text", ViewModel.IsBusyActivity);
         builder.AddComponentParameter(36, "Visible", ViewModel.IsBusy);
         builder.CloseComponent();
@@ -112,7 +112,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
         builder.AddComponentParameter(3, "CssClass", "rounded-0 h-100 flex-shrink-0");
         builder.AddComponentParameter(4, "IconCssClass", "bi bi-chevron-left");
         builder.AddComponentParameter(5, "style", "width:50.5px");
-        builder.AddComponentParameter(6, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(6, "SizeMode", SizeMode.Large);
         builder.AddComponentParameter(7, "RenderStyleMode", ButtonRenderStyleMode.Contained);
         builder.AddComponentParameter(8, "Enabled", CanGoBack);
         builder.AddComponentParameter(9, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, OnGoBack));
@@ -156,7 +156,7 @@ public class PersonaBuilderEditView : ViewModelViewBase<PersonaBuilderEdit>
     private void FormContent(RenderTreeBuilder builder)
     {
         builder.OpenComponent<DxFormLayout>(0);
-        builder.AddComponentParameter(1, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(1, "SizeMode", SizeMode.Large);
         builder.AddComponentParameter(2, "CaptionPosition", CaptionPosition.Horizontal);
         builder.AddAttribute(3, "ChildContent", (RenderFragment)(layoutBuilder =>
         {

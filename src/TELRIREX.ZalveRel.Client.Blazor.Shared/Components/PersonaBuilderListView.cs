@@ -1,7 +1,6 @@
 using TELRIREX.ZalveRel.Client.ViewModels;
 using CommunityToolkit.Mvvm.Input;
 using DevExpress.Blazor;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 
 namespace TELRIREX.ZalveRel.Client.Blazor.Components
@@ -21,9 +20,9 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             __builder.OpenComponent<CommandButton>(8);
             __builder.AddComponentParameter(9, "CssClass", "rounded-0 px-5 py-3");
             __builder.AddComponentParameter(10, "Text", "Create New Persona");
-            __builder.AddComponentParameter(11, "SizeMode", RuntimeHelpers.TypeCheck<SizeMode?>(SizeMode.Large));
-            __builder.AddComponentParameter(12, "RenderStyleMode", RuntimeHelpers.TypeCheck<ButtonRenderStyleMode>(ButtonRenderStyleMode.Contained));
-            __builder.AddComponentParameter(13, "Command", RuntimeHelpers.TypeCheck<IAsyncRelayCommand>(ViewModel.CreateItemCommand));
+            __builder.AddComponentParameter(11, "SizeMode", SizeMode.Large);
+            __builder.AddComponentParameter(12, "RenderStyleMode", ButtonRenderStyleMode.Contained);
+            __builder.AddComponentParameter(13, "Command", ViewModel.CreateItemCommand);
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();
@@ -33,7 +32,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             foreach (PersonaBuilderListItem m in ViewModel.Items)
             {
                 __builder.OpenComponent<PersonaBuilderListItemView>(17);
-                __builder.AddComponentParameter(18, "ViewModel", RuntimeHelpers.TypeCheck<PersonaBuilderListItem>(m));
+                __builder.AddComponentParameter(18, "ViewModel", m);
                 __builder.SetKey(m);
                 __builder.CloseComponent();
             }
@@ -41,13 +40,13 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             __builder.CloseElement();
             __builder.AddMarkupContent(19, "\r\n\r\n");
             __builder.OpenComponent<DxLoadingPanel>(20);
-            __builder.AddComponentParameter(21, "ApplyBackgroundShading", RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(22, "IsContentBlocked", RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(23, "IndicatorAreaVisible", RuntimeHelpers.TypeCheck<bool>(false));
-            __builder.AddComponentParameter(24, "SizeMode", RuntimeHelpers.TypeCheck<SizeMode?>(SizeMode.Medium));
+            __builder.AddComponentParameter(21, "ApplyBackgroundShading", true);
+            __builder.AddComponentParameter(22, "IsContentBlocked", true);
+            __builder.AddComponentParameter(23, "IndicatorAreaVisible", false);
+            __builder.AddComponentParameter(24, "SizeMode", SizeMode.Medium);
             __builder.AddComponentParameter(25, "PositionTarget", "#persona-builder-list");
-            __builder.AddComponentParameter(26, "Text", RuntimeHelpers.TypeCheck<string>(ViewModel.IsBusyActivity));
-            __builder.AddComponentParameter(27, "Visible", RuntimeHelpers.TypeCheck<bool>(ViewModel.IsBusy));
+            __builder.AddComponentParameter(26, "Text", ViewModel.IsBusyActivity);
+            __builder.AddComponentParameter(27, "Visible", ViewModel.IsBusy);
             __builder.CloseComponent();
         }
     }

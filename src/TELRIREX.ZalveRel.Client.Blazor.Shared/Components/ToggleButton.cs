@@ -1,6 +1,5 @@
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System.ComponentModel;
@@ -20,13 +19,13 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
         protected override void BuildRenderTree(RenderTreeBuilder __builder)
         {
             __builder.OpenComponent<DxButton>(0);
-            __builder.AddComponentParameter(1, "Click", RuntimeHelpers.TypeCheck<EventCallback<MouseEventArgs>>(EventCallback.Factory.Create<MouseEventArgs>(this, OnClickPrivate)));
-            __builder.AddComponentParameter(2, "CssClass", RuntimeHelpers.TypeCheck<string>(CssClass));
-            __builder.AddComponentParameter(3, "Enabled", RuntimeHelpers.TypeCheck<bool>(Enabled));
-            __builder.AddComponentParameter(4, "IconCssClass", RuntimeHelpers.TypeCheck<string>(CurrentIconCssClass));
-            __builder.AddComponentParameter(5, "RenderStyleMode", RuntimeHelpers.TypeCheck<ButtonRenderStyleMode>(CurrentRenderStyleMode));
-            __builder.AddComponentParameter(6, "SizeMode", RuntimeHelpers.TypeCheck<SizeMode?>(SizeMode));
-            __builder.AddComponentParameter(7, "Text", RuntimeHelpers.TypeCheck<string>(Text));
+            __builder.AddComponentParameter(1, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickPrivate));
+            __builder.AddComponentParameter(2, "CssClass", CssClass);
+            __builder.AddComponentParameter(3, "Enabled", Enabled);
+            __builder.AddComponentParameter(4, "IconCssClass", CurrentIconCssClass);
+            __builder.AddComponentParameter(5, "RenderStyleMode", CurrentRenderStyleMode);
+            __builder.AddComponentParameter(6, "SizeMode", SizeMode);
+            __builder.AddComponentParameter(7, "Text", Text);
             __builder.AddComponentParameter(8, "title", Tooltip);
             __builder.CloseComponent();
         }

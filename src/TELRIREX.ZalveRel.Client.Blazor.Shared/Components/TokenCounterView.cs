@@ -11,14 +11,14 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
         protected override void BuildRenderTree(RenderTreeBuilder __builder)
         {
             __builder.OpenComponent<DxMemo>(0);
-            __builder.AddComponentParameter(1, "Enabled", RuntimeHelpers.TypeCheck<bool>(!ViewModel.IsBusy));
+            __builder.AddComponentParameter(1, "Enabled", !ViewModel.IsBusy);
             __builder.AddComponentParameter(2, "CssClass", "cw-480");
-            __builder.AddComponentParameter(3, "Rows", RuntimeHelpers.TypeCheck<int>(30));
-            __builder.AddComponentParameter(4, "ResizeMode", RuntimeHelpers.TypeCheck<MemoResizeMode>(MemoResizeMode.Vertical));
-            __builder.AddComponentParameter(5, "BindValueMode", RuntimeHelpers.TypeCheck<BindValueMode>(BindValueMode.OnDelayedInput));
-            __builder.AddComponentParameter(6, "InputDelay", RuntimeHelpers.TypeCheck<int?>(1000));
-            __builder.AddComponentParameter(7, "Text", RuntimeHelpers.TypeCheck<string>(ViewModel.Input));
-            __builder.AddComponentParameter(8, "TextChanged", RuntimeHelpers.TypeCheck<EventCallback<string>>(EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback<string>(this, __value => ViewModel.Input = __value, ViewModel.Input))));
+            __builder.AddComponentParameter(3, "Rows", 30);
+            __builder.AddComponentParameter(4, "ResizeMode", MemoResizeMode.Vertical);
+            __builder.AddComponentParameter(5, "BindValueMode", BindValueMode.OnDelayedInput);
+            __builder.AddComponentParameter(6, "InputDelay", 1000);
+            __builder.AddComponentParameter(7, "Text", ViewModel.Input);
+            __builder.AddComponentParameter(8, "TextChanged", EventCallback.Factory.Create<string>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.CreateInferredEventCallback<string>(this, __value => ViewModel.Input = __value, ViewModel.Input)));
             __builder.AddComponentParameter(9, "TextExpression", RuntimeHelpers.TypeCheck<System.Linq.Expressions.Expression<System.Func<string>>>(() => ViewModel.Input));
             __builder.CloseComponent();
             __builder.AddMarkupContent(10, "\r\n\r\n");
