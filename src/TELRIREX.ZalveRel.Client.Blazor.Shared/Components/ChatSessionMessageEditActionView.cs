@@ -21,7 +21,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
         IJsUtils JsUtils { get; set; }
 
         DxMemo _dxMemo;
-        int _rows = 3;
+        int _rows = RowsMin;
         const int RowsMin = 3;
         const int RowsMax = 10;
         double _heightPerRow;
@@ -55,7 +55,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             builder.AddComponentParameter(19, "IconCssClass", "bi bi-x-lg");
             builder.AddComponentParameter(20, "RenderStyle", ButtonRenderStyle.Secondary);
             builder.AddComponentParameter(21, "RenderStyleMode", ButtonRenderStyleMode.Text);
-            builder.AddComponentParameter(22, "SizeMode", (SizeMode?)SizeMode.Large);
+            builder.AddComponentParameter(22, "SizeMode", SizeMode.Large);
             builder.AddComponentParameter(23, "Tooltip", "Cancel");
             builder.CloseComponent();
 
@@ -67,7 +67,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             builder.AddComponentParameter(28, "IconCssClass", "bi bi-send");
             builder.AddComponentParameter(29, "RenderStyle", ButtonRenderStyle.Secondary);
             builder.AddComponentParameter(30, "RenderStyleMode", ButtonRenderStyleMode.Text);
-            builder.AddComponentParameter(31, "SizeMode", (SizeMode?)SizeMode.Large);
+            builder.AddComponentParameter(31, "SizeMode", SizeMode.Large);
             builder.AddComponentParameter(32, "Tooltip", "Send");
             builder.CloseComponent();
 
@@ -138,7 +138,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
                     {
                         await JsUtils.GetClientHeight(_dxMemo.InputId);
                         var scrollHeight = await JsUtils.GetScrollHeight(_dxMemo.InputId);
-                        var requiredRows = (int)Math.Round((double)scrollHeight / _heightPerRow, 0, MidpointRounding.ToPositiveInfinity);
+                        var requiredRows = (int)Math.Round(scrollHeight / _heightPerRow, 0, MidpointRounding.ToPositiveInfinity);
                         _rows = Math.Min(Math.Max(requiredRows, RowsMin), RowsMax);
                     }
                     catch

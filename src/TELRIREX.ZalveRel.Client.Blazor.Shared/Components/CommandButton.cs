@@ -12,7 +12,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components;
 /// but most of the time, we don't need that. So this class adds features to handle most of the "normal" cases.
 /// </summary>
 // ReSharper disable once InheritdocConsiderUsage
-public class CommandButton(): AsyncCommandComponent
+public class CommandButton : AsyncCommandComponent
 {
     private DxButton? _dxButton = null;
 

@@ -3,7 +3,6 @@ using TELRIREX.ZalveRel.ODataApi;
 using CommunityToolkit.Mvvm.Input;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System;
@@ -39,11 +38,7 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             __builder.AddAttribute(18, "class", "col");
             __builder.OpenElement(19, "div");
             __builder.AddAttribute(20, "class", "text-nowrap");
-            RenderTreeBuilder m = __builder;
-            int t = 21;
-            DateTimeOffset e = ViewModel.LastModifiedWhen;
-            e = e.ToLocalTime();
-            m.AddContent(t, e.ToString("d"));
+            __builder.AddContent(21, ViewModel.LastModifiedWhen.ToLocalTime().ToString("d"));
             __builder.CloseElement();
             __builder.CloseElement();
             __builder.AddMarkupContent(22, "\r\n            ");
@@ -65,43 +60,43 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Components
             __builder.OpenElement(35, "div");
             __builder.AddAttribute(36, "class", "col");
             __builder.OpenComponent<DxToolbar>(37);
-            __builder.AddComponentParameter(38, "AdaptivityAutoHideRootItems", (object)RuntimeHelpers.TypeCheck<bool>(false));
-            __builder.AddComponentParameter(39, "SizeMode", (object)RuntimeHelpers.TypeCheck<SizeMode?>(SizeMode.Large));
-            __builder.AddAttribute(40, "Items", (System.MulticastDelegate)(RenderFragment)((RenderTreeBuilder __builder2) =>
+            __builder.AddComponentParameter(38, "AdaptivityAutoHideRootItems", false);
+            __builder.AddComponentParameter(39, "SizeMode", SizeMode.Large);
+            __builder.AddAttribute(40, "Items", (RenderFragment)((RenderTreeBuilder __builder2) =>
             {
                 __builder2.OpenComponent<DxToolbarItem>(41);
-                __builder2.AddComponentParameter(42, "IconCssClass", (object)RuntimeHelpers.TypeCheck<string>("bi bi-pencil"));
-                __builder2.AddComponentParameter(43, "Tooltip", (object)"Edit");
-                __builder2.AddComponentParameter(44, "GroupName", (object)"Actions");
-                __builder2.AddComponentParameter(45, "Click", (object)RuntimeHelpers.TypeCheck<EventCallback<ToolbarItemClickEventArgs>>(EventCallback.Factory.Create<ToolbarItemClickEventArgs>(this, OnEditClick)));
+                __builder2.AddComponentParameter(42, "IconCssClass", "bi bi-pencil");
+                __builder2.AddComponentParameter(43, "Tooltip", "Edit");
+                __builder2.AddComponentParameter(44, "GroupName", "Actions");
+                __builder2.AddComponentParameter(45, "Click", EventCallback.Factory.Create<ToolbarItemClickEventArgs>(this, OnEditClick));
                 __builder2.AddEventStopPropagationAttribute(46, "onclick", true);
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(47, "\r\n                        ");
                 __builder2.OpenComponent<DxToolbarItem>(48);
-                __builder2.AddComponentParameter(49, "IconCssClass", (object)RuntimeHelpers.TypeCheck<string>("bi bi-three-dots"));
-                __builder2.AddComponentParameter(50, "Tooltip", (object)"More options");
-                __builder2.AddComponentParameter(51, "GroupName", (object)"Actions");
+                __builder2.AddComponentParameter(49, "IconCssClass", "bi bi-three-dots");
+                __builder2.AddComponentParameter(50, "Tooltip", "More options");
+                __builder2.AddComponentParameter(51, "GroupName", "Actions");
                 __builder2.AddEventStopPropagationAttribute(52, "onclick", true);
-                __builder2.AddAttribute(53, "Template", (System.MulticastDelegate)(RenderFragment<IToolbarItemInfo>)((context) => (RenderFragment)((__builder3) =>
+                __builder2.AddAttribute(53, "Template", (RenderFragment<IToolbarItemInfo>)((context) => (RenderFragment)((__builder3) =>
                 {
                     __builder3.OpenElement(54, "button");
                     __builder3.AddAttribute(55, "class", "dxbl-btn dxbl-btn-secondary dxbl-lg dxbl-toolbar-layout-block-item dxbl-toolbar-btn dxbl-toolbar-item dxbl-btn-first");
                     __builder3.AddAttribute(56, "title", context.Tooltip);
                     __builder3.AddAttribute(57, "type", "button");
-                    __builder3.AddAttribute(58, "onclick", (System.MulticastDelegate)context.Click);
+                    __builder3.AddAttribute(58, "onclick", context.Click);
                     __builder3.AddEventStopPropagationAttribute(59, "onclick", true);
                     __builder3.OpenElement(60, "span");
                     __builder3.AddAttribute(61, "class", context.IconCssClass);
                     __builder3.CloseElement();
                     __builder3.CloseElement();
                 })));
-                __builder2.AddAttribute(62, "Items", (System.MulticastDelegate)(RenderFragment)((__builder3) =>
+                __builder2.AddAttribute(62, "Items", (RenderFragment)((__builder3) =>
                 {
                     __builder3.OpenComponent<DxToolbarItem>(63);
-                    __builder3.AddComponentParameter(64, "IconCssClass", (object)RuntimeHelpers.TypeCheck<string>("bi bi-trash"));
-                    __builder3.AddComponentParameter(65, "Text", (object)"Delete");
-                    __builder3.AddComponentParameter(66, "Tooltip", (object)RuntimeHelpers.TypeCheck<string>(DeleteToolTip));
-                    __builder3.AddComponentParameter(67, "Click", (object)RuntimeHelpers.TypeCheck<EventCallback<ToolbarItemClickEventArgs>>(EventCallback.Factory.Create<ToolbarItemClickEventArgs>(this, OnDeleteClick)));
+                    __builder3.AddComponentParameter(64, "IconCssClass", "bi bi-trash");
+                    __builder3.AddComponentParameter(65, "Text", "Delete");
+                    __builder3.AddComponentParameter(66, "Tooltip", DeleteToolTip);
+                    __builder3.AddComponentParameter(67, "Click", EventCallback.Factory.Create<ToolbarItemClickEventArgs>(this, OnDeleteClick));
                     __builder3.AddEventStopPropagationAttribute(68, "onclick", true);
                     __builder3.CloseComponent();
                 }));

@@ -44,7 +44,6 @@ public class MainLayout : ViewModelLayoutBase<App>
             viewModelType.GetGenericTypeDefinition() == typeof(Dialog<>))
         {
             var contentType = viewModelType.GetGenericArguments()[0];
-            var _ = (IViewModel)viewModelType.GetProperty("Content")!.GetValue(viewModel)!;
             var viewModelViewType = typeof(ViewModelViewBase<>).MakeGenericType(contentType);
             var viewModelViewTypes = Assembly.GetExecutingAssembly().Modules
                 .SelectMany(m => m.FindTypes(
@@ -249,7 +248,7 @@ public class MainLayout : ViewModelLayoutBase<App>
         {
             builder.OpenComponent<DynamicComponent>(119);
             builder.AddComponentParameter(120, "Type", dialogViewType);
-            builder.AddComponentParameter(121, "Parameters", (IDictionary<string, object>)dialogViewParameters);
+            builder.AddComponentParameter(121, "Parameters", dialogViewParameters);
             builder.CloseComponent();
         }
     }

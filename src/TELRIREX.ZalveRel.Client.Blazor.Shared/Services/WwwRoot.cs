@@ -4,9 +4,9 @@ namespace TELRIREX.ZalveRel.Client.Blazor.Services;
 
 public static class WwwRoot
 {
-	static readonly string _namespace = typeof(ClientBlazorSharedLayer).Assembly.GetName().Name!;
+	static readonly string _assemblyName = typeof(ClientBlazorSharedLayer).Assembly.GetName().Name!;
 
-	public static readonly string BasePath = $"/_content/{_namespace}/";
+	public static readonly string BasePath = $"/_content/{_assemblyName}/";
 
 	public static string Css(string fileName) =>
 		Css(fileName, appendCacheBuster: false);
