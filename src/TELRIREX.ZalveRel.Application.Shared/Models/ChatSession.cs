@@ -4,6 +4,7 @@ using System.Collections.Immutable;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.Json.Serialization.Metadata;
+using TELRIREX.ZalveRel.Application.Models.Constants;
 using TELRIREX.ZalveRel.Application.Serialization;
 
 namespace TELRIREX.ZalveRel.Application.Models;
@@ -50,9 +51,9 @@ public class ChatSession
     /// <param name="newName">The new name for the session.</param>
     public void Rename(string? newName)
     {
-        if (newName != null && newName.Length > 256)
+        if (newName != null && newName.Length > ChatSessionConstants.NameMaxLength)
         {
-            throw new ArgumentException($"The value's length ({newName.Length}) is greater than the maximum ({256}).", nameof(newName));
+            throw new ArgumentException($"The value's length ({newName.Length}) is greater than the maximum ({ChatSessionConstants.NameMaxLength}).", nameof(newName));
         }
         Name = newName;
     }
@@ -75,7 +76,6 @@ public class ChatSession
 
     internal static void AddJsonPropertyInfo(JsonTypeInfo jsonTypeInfo, JsonSerializerOptions options)
     {
-        var thisType = typeof(ChatSession);
         jsonTypeInfo.AddAutoPropertyField(nameof(Id), options);
         jsonTypeInfo.AddAutoPropertyField(nameof(UserId), options);
         jsonTypeInfo.AddAutoPropertyField(nameof(Name), options);
@@ -83,6 +83,6 @@ public class ChatSession
         jsonTypeInfo.AddAutoPropertyField(nameof(PersonaName), options);
         jsonTypeInfo.AddAutoPropertyField(nameof(WhenCreated), options);
         jsonTypeInfo.AddAutoPropertyField(nameof(WhenLastActivity), options);
-        jsonTypeInfo.AddNonPublicField(thisType, nameof(_embeddingKeys), options);
+        jsonTypeInfo.AddNonPublicField(typeof(ChatSession), nameof(_embeddingKeys), options);
     }
 }

@@ -19,7 +19,7 @@ public class EmbeddingCollectionIdJsonConverter : JsonConverter<EmbeddingKey>
             return EmbeddingKey.Empty;
         }
 
-        return EmbeddingKey.Parse(reader.GetString()!)!;
+        return EmbeddingKey.Parse(reader.GetString()!);
     }
 
     /// <inheritdoc/>

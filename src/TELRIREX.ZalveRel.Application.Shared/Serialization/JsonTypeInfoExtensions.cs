@@ -12,7 +12,7 @@ namespace TELRIREX.ZalveRel.Application.Serialization;
 /// </summary>
 internal static class JsonTypeInfoExtensions
 {
-    private const System.Reflection.BindingFlags InstanceNonPublic = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+    private const BindingFlags InstanceNonPublic = BindingFlags.Instance | BindingFlags.NonPublic;
 
     public static void AddAutoPropertyField(this JsonTypeInfo @this, string propertyName, JsonSerializerOptions options)
     {
