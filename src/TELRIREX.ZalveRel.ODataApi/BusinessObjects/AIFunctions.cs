@@ -1,39 +1,3 @@
-namespace TELRIREX.ZalveRel.ODataApi {
-    public static class DataServiceQueryExtensions {
-        public static async System.Threading.Tasks.Task<TSource> FirstAsync<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Threading.CancellationToken cancellationToken = default) {
-            System.Collections.Generic.IEnumerable<TSource> result = await Take<TSource>(source, 1).ExecuteAsync(cancellationToken).ConfigureAwait(false);
-            return System.Linq.Enumerable.First<TSource>(result);
-        }
-        public static async System.Threading.Tasks.Task<TSource> FirstOrDefaultAsync<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Threading.CancellationToken cancellationToken = default) {
-            System.Collections.Generic.IEnumerable<TSource> result = await Take<TSource>(source, 1).ExecuteAsync(cancellationToken).ConfigureAwait(false);
-            return System.Linq.Enumerable.FirstOrDefault<TSource>(result);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource>.DataServiceOrderedQuery OrderBy<TSource, TKey>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, TKey>> keySelector) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>.DataServiceOrderedQuery)(object)System.Linq.Queryable.OrderBy<TSource, TKey>(source, keySelector);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource>.DataServiceOrderedQuery OrderByDescending<TSource, TKey>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, TKey>> keySelector) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>.DataServiceOrderedQuery)(object)System.Linq.Queryable.OrderByDescending<TSource, TKey>(source, keySelector);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TResult> Select<TSource, TResult>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, TResult>> selector) {
-            return (Microsoft.OData.Client.DataServiceQuery<TResult>)(object)System.Linq.Queryable.Select<TSource, TResult>(source, selector);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TResult> Select<TSource, TResult>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, int, TResult>> selector) {
-            return (Microsoft.OData.Client.DataServiceQuery<TResult>)(object)System.Linq.Queryable.Select<TSource, TResult>(source, selector);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource> Skip<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, int count) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>)(object)System.Linq.Queryable.Skip<TSource>(source, count);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource> Take<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, int count) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>)(object)System.Linq.Queryable.Take<TSource>(source, count);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource> Where<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, bool>> predicate) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>)(object)System.Linq.Queryable.Where<TSource>(source, predicate);
-        }
-        public static Microsoft.OData.Client.DataServiceQuery<TSource> Where<TSource>(this Microsoft.OData.Client.DataServiceQuery<TSource> source, System.Linq.Expressions.Expression<System.Func<TSource, int, bool>> predicate) {
-            return (Microsoft.OData.Client.DataServiceQuery<TSource>)(object)System.Linq.Queryable.Where<TSource>(source, predicate);
-        }
-    }
-}
 namespace TELRIREX.ZalveRel.ODataApi.BusinessObjects {
     [Microsoft.OData.Client.OriginalNameAttribute("AIFunctionSingle")]
     public class AIFunctionSingle : Microsoft.OData.Client.DataServiceQuerySingle<AIFunction> {
@@ -715,5 +679,60 @@ namespace TELRIREX.ZalveRel.ODataApi.BusinessObjects {
                 return this._Functions;
             }
         }
+    }
+    /// <summary>
+    /// There are no comments for AIFunctionNativeStaticGroup in the schema.
+    /// </summary>
+    /// <KeyProperties>
+    /// Id
+    /// </KeyProperties>
+    [Microsoft.OData.Client.KeyAttribute("Id")]
+    [Microsoft.OData.Client.EntitySetAttribute("AIFunctionNativeStaticGroup")]
+    [Microsoft.OData.Client.OriginalNameAttribute("AIFunctionNativeStaticGroup")]
+    public class AIFunctionNativeStaticGroup : AIFunctionGroup {
+        /// <summary>
+        /// Initializes a new AIFunctionNativeStaticGroup object.
+        /// </summary>
+        public AIFunctionNativeStaticGroup() {
+            this._Functions = new Microsoft.OData.Client.DataServiceCollection<AIFunctionNativeStatic>(null, Microsoft.OData.Client.TrackingMode.None);
+        }
+        /// <summary>
+        /// There are no comments for Functions in the schema.
+        /// </summary>
+        [System.CodeDom.Compiler.GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        [Microsoft.OData.Client.OriginalNameAttribute("Functions")]
+        public virtual Microsoft.OData.Client.DataServiceCollection<AIFunctionNativeStatic> Functions {
+            get {
+                return this._Functions;
+            }
+            set {
+                this._Functions = value;
+                this.OnPropertyChanged("Functions");
+            }
+        }
+        [System.CodeDom.Compiler.GeneratedCode("Microsoft.OData.Client.Design.T4", "#VersionNumber#")]
+        private Microsoft.OData.Client.DataServiceCollection<AIFunctionNativeStatic> _Functions;
+    }
+    /// <summary>
+    /// There are no comments for AIFunctionYaml in the schema.
+    /// </summary>
+    /// <KeyProperties>
+    /// Id
+    /// </KeyProperties>
+    [Microsoft.OData.Client.KeyAttribute("Id")]
+    [Microsoft.OData.Client.EntitySetAttribute("AIFunctionYaml")]
+    [Microsoft.OData.Client.OriginalNameAttribute("AIFunctionYaml")]
+    public class AIFunctionYaml : AIFunction {
+    }
+    /// <summary>
+    /// There are no comments for AIFunctionYamlGroup in the schema.
+    /// </summary>
+    /// <KeyProperties>
+    /// Id
+    /// </KeyProperties>
+    [Microsoft.OData.Client.KeyAttribute("Id")]
+    [Microsoft.OData.Client.EntitySetAttribute("AIFunctionYamlGroup")]
+    [Microsoft.OData.Client.OriginalNameAttribute("AIFunctionYamlGroup")]
+    public class AIFunctionYamlGroup : AIFunctionGroup {
     }
 }
