@@ -16,7 +16,6 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
 {
     private static readonly string _version = Assembly.GetExecutingAssembly().GetName().Version?.ToString() ?? string.Empty;
 
-    private readonly IServiceScope _serviceScope;
     private readonly IServiceProvider _serviceProvider;
 
     private readonly Lazy<IApiClient> _apiClient;
@@ -28,7 +27,6 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
 
     public AppState(IServiceProvider serviceProvider, NavigationManager navigationManager)
     {
-        _serviceScope = serviceProvider.CreateScope();
         _serviceProvider = serviceProvider;
 
         _apiClient = new Lazy<IApiClient>(() => _serviceProvider.GetRequiredService<IApiClient>());
@@ -90,20 +88,20 @@ internal class AppState : IAppState, TELRIREX.ZalveRel.Client.Blazor.Services.IA
     {
         var oldValue = IsUserAuthenticated;
 
-        var authTokenProvider = _serviceProvider.GetRequiredService<IAccessTokenProvider>()!;
+        var authTokenProvider = _serviceProvider.GetRequiredService<IAccessTokenProvider>();
 
         if (authTokenProvider is RemoteAuthenticationService<RemoteAuthenticationState, RemoteUserAccount, Microsoft.Authentication.WebAssembly.Msal.Models.MsalProviderOptions> remoteAuthService)
         {
-            var tokenResult = await remoteAuthService.GetAuthenticationStateAsync();
-            IsUserAuthenticated = tokenResult.User.Identity?.IsAuthenticated;
+            var authenticationState = await remoteAuthService.GetAuthenticationStateAsync();
+            IsUserAuthenticated = authenticationState.User.Identity?.IsAuthenticated;
 
             if (IsUserAuthenticated != true)
             {
                 var authenticationResult = await remoteAuthService.RequestAccessToken();
-                if (authenticationResult.TryGetToken(out var token))
+                if (authenticationResult.TryGetToken(out _))
                 {
-                    tokenResult = await remoteAuthService.GetAuthenticationStateAsync();
-                    IsUserAuthenticated = tokenResult.User.Identity?.IsAuthenticated;
+                    authenticationState = await remoteAuthService.GetAuthenticationStateAsync();
+                    IsUserAuthenticated = authenticationState.User.Identity?.IsAuthenticated;
                 }
                 else
                 {
