@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components.Web;
-using TELRIREX.Blazor.ApplicationInsights;
+using BlazorApplicationInsights;
 using TELRIREX.ZalveRel.Client.Blazor;
 using TELRIREX.ZalveRel.Web.Shared;
 using TELRIREX.ZalveRel.Web.Shared.Components;

@@ -17,7 +17,7 @@ using DevExpress.Blazor;
 using Microsoft.OData.Extensions.Client;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.OData.Client;
-using TELRIREX.Blazor.ApplicationInsights;
+using BlazorApplicationInsights;
 using DevExpress.Blazor.Configuration;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Microsoft.Authentication.WebAssembly.Msal.Models;
@@ -39,7 +39,7 @@ public class Program
                 config.ConnectionString = builder.Configuration.GetValue<string>("ApplicationInsights:ConnectionString");
             },
             async applicationInsights => {
-                var telemetryItemInitializersForLogging = new TELRIREX.Blazor.ApplicationInsights.Models.TelemetryItem() {
+                var telemetryItemInitializersForLogging = new BlazorApplicationInsights.Models.TelemetryItem() {
                     Tags = new Dictionary<string, object> {
                         { "ai.cloud.role", "SPA" },
                         { "ai.cloud.roleInstance", "Blazor Wasm" }

@@ -3,10 +3,10 @@
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
-using TELRIREX.Blazor.ApplicationInsights.Interfaces;
-using TELRIREX.Blazor.ApplicationInsights.Models;
+using BlazorApplicationInsights.Interfaces;
+using BlazorApplicationInsights.Models;
 
-namespace TELRIREX.Blazor.ApplicationInsights.Models
+namespace BlazorApplicationInsights.Models
 {
     public class TelemetryItem
     {
@@ -14,7 +14,7 @@ namespace TELRIREX.Blazor.ApplicationInsights.Models
     }
 }
 
-namespace TELRIREX.Blazor.ApplicationInsights.Interfaces
+namespace BlazorApplicationInsights.Interfaces
 {
     public interface IApplicationInsights
     {
@@ -26,7 +26,7 @@ namespace TELRIREX.Blazor.ApplicationInsights.Interfaces
     }
 }
 
-namespace TELRIREX.Blazor.ApplicationInsights
+namespace BlazorApplicationInsights
 {
     public class Config
     {

@@ -10,7 +10,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.OData.Client;
 using Microsoft.OData.Extensions.Client;
-using TELRIREX.Blazor.ApplicationInsights;
+using BlazorApplicationInsights;
 using TELRIREX.ZalveRel.ODataApi;
 using TELRIREX.ZalveRel.Web.Client.Services;
 

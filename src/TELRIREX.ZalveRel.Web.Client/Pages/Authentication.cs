@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.WebAssembly.Authentication;
-using TELRIREX.Blazor.ApplicationInsights.Interfaces;
+using BlazorApplicationInsights.Interfaces;
 using TELRIREX.ZalveRel.Client.Services;
 using TELRIREX.ZalveRel.Web.Shared.Services;
 
