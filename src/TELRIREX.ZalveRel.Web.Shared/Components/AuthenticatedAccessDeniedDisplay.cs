@@ -38,7 +38,7 @@ public class AuthenticatedAccessDeniedDisplay : ComponentBase
 
         __builder.AddAttribute(8, "class", "fs-4");
 
-        __builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(9, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, new System.Func<Microsoft.AspNetCore.Components.Web.MouseEventArgs, System.Threading.Tasks.Task>(this.OnClickTryAgain)));
+        __builder.AddAttribute(9, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnClickTryAgain));
 
         __builder.AddContent(10, "Try Again");
 

@@ -5,7 +5,6 @@ using TELRIREX.ZalveRel.Web.Shared.ViewModels;
 using DevExpress.Blazor;
 using Markdig.Syntax;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using System;
@@ -41,8 +40,8 @@ public class ChatMessageView : ComponentBase, IDisposable
         if (ViewModel.ShowRetryButton && ChatMessageRetry.HasDelegate)
         {
             __builder.OpenComponent<RetryButton>(12);
-            __builder.AddComponentParameter(13, "Click", RuntimeHelpers.TypeCheck<EventCallback<MouseEventArgs>>(
-                EventCallback.Factory.Create<MouseEventArgs>(this, OnRetryClicked)));
+            __builder.AddComponentParameter(13, "Click",
+                EventCallback.Factory.Create<MouseEventArgs>(this, OnRetryClicked));
             __builder.AddComponentParameter(14, "CssClass", "top-0");
             __builder.AddComponentParameter(15, "CssStyle", "margin-top:-10px;float: right;");
             __builder.CloseComponent();
@@ -50,8 +49,8 @@ public class ChatMessageView : ComponentBase, IDisposable
         else if (ViewModel.ShowCopyButton)
         {
             __builder.OpenComponent<CopyButton>(16);
-            __builder.AddComponentParameter(17, "Click", RuntimeHelpers.TypeCheck<EventCallback<MouseEventArgs>>(
-                EventCallback.Factory.Create<MouseEventArgs>(this, OnCopyClicked)));
+            __builder.AddComponentParameter(17, "Click",
+                EventCallback.Factory.Create<MouseEventArgs>(this, OnCopyClicked));
             __builder.AddComponentParameter(18, "CssClass", "top-0");
             __builder.AddComponentParameter(19, "CssStyle", "margin-top:-10px;float: right;");
             __builder.CloseComponent();
@@ -73,8 +72,8 @@ public class ChatMessageView : ComponentBase, IDisposable
                 if (block is FencedCodeBlock fencedCodeBlock)
                 {
                     __builder.OpenComponent<FencedTextBlock>(25);
-                    __builder.AddComponentParameter(26, "Block", RuntimeHelpers.TypeCheck<FencedCodeBlock>(fencedCodeBlock));
-                    __builder.AddComponentParameter(27, "ShowCopyButton", RuntimeHelpers.TypeCheck<bool>(!ViewModel.IsReceiving));
+                    __builder.AddComponentParameter(26, "Block", fencedCodeBlock);
+                    __builder.AddComponentParameter(27, "ShowCopyButton", !ViewModel.IsReceiving);
                     __builder.CloseComponent();
                 }
                 else

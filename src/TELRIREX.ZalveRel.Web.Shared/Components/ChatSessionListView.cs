@@ -120,7 +120,7 @@ public class ChatSessionListView : ComponentBase
         builder.AddComponentParameter(35, "ApplyBackgroundShading", true);
         builder.AddComponentParameter(36, "IsContentBlocked", true);
         builder.AddComponentParameter(37, "IndicatorAreaVisible", false);
-        builder.AddComponentParameter(38, "SizeMode", (SizeMode?)SizeMode.Medium);
+        builder.AddComponentParameter(38, "SizeMode", SizeMode.Medium);
         builder.AddComponentParameter(39, "PositionTarget", "#chatSessionListView");
         builder.AddComponentParameter(40, "Text", "Loading Sessions...");
         builder.AddComponentParameter(41, "Visible", _isLoading);
@@ -276,7 +276,7 @@ public class ChatSessionListView : ComponentBase
         {
             builder.OpenComponent<DxButton>(0);
             builder.AddComponentParameter(1, "IconCssClass", args.iconCss);
-            builder.AddComponentParameter(2, "SizeMode", (SizeMode?)SizeMode.Large);
+            builder.AddComponentParameter(2, "SizeMode", SizeMode.Large);
             builder.AddComponentParameter(3, "CssClass", "px-2 text-white");
             builder.AddComponentParameter(4, "RenderStyleMode", ButtonRenderStyleMode.Text);
             builder.AddComponentParameter(5, "style", "background-color: var(--dxbl-treeview-item-selection-bg, unset);");

@@ -69,7 +69,7 @@ public partial class ChatPage: ComponentBase, IDisposable
         {
             builder.OpenComponent<DynamicComponent>(2);
             builder.AddComponentParameter(3, "Type", view.Type);
-            builder.AddComponentParameter(4, "Parameters", (IDictionary<string, object>)view.Params!);
+            builder.AddComponentParameter(4, "Parameters", view.Params!);
             builder.CloseComponent();
             return;
         }
@@ -222,7 +222,7 @@ public partial class ChatPage: ComponentBase, IDisposable
         builder.AddComponentParameter(5, "Text", "OK");
         builder.AddComponentParameter(6, "Click",
             EventCallback.Factory.Create<MouseEventArgs>(this, _ => _isPopupVisible = false));
-        builder.AddComponentParameter(7, "SizeMode", (SizeMode?)SizeMode.Large);
+        builder.AddComponentParameter(7, "SizeMode", SizeMode.Large);
         builder.CloseComponent();
         builder.CloseElement();
     };
@@ -235,7 +235,7 @@ public partial class ChatPage: ComponentBase, IDisposable
 
     protected override async Task OnParametersSetAsync()
     {
-        base.OnParametersSet();
+        await base.OnParametersSetAsync();
 
         if (PersonaId is not null)
         {

@@ -45,7 +45,7 @@ public class TokenCounterPage : ComponentBase
         builder.AddComponentParameter(4, "Rows", 30);
         builder.AddComponentParameter(5, "ResizeMode", MemoResizeMode.Vertical);
         builder.AddComponentParameter(6, "BindValueMode", BindValueMode.OnDelayedInput);
-        builder.AddComponentParameter(7, "InputDelay", (int?)1000);
+        builder.AddComponentParameter(7, "InputDelay", 1000);
         builder.AddComponentParameter(8, "Text", Text);
         builder.AddComponentParameter(9, "TextChanged",
             EventCallback.Factory.Create<string>(this, (string value) => Text = value));
