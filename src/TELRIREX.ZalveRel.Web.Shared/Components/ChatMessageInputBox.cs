@@ -19,23 +19,23 @@ public class ChatMessageInputBox : ComponentBase
     [Inject]
     private IJsUtils JsUtils { get; set; }
 
-    // <summary>Gets or sets if component is enabled.</summary>
+    /// <summary>Gets or sets if component is enabled.</summary>
     [Parameter]
     public bool Enabled { get; set; } = true;
 
-    // <summary>Gets or sets whether component is busy.</summary>
+    /// <summary>Gets or sets whether component is busy.</summary>
     [Parameter]
     public bool IsBusy { get; set; }
 
-    // <summary>Event callback for when send is requested.</summary>
+    /// <summary>Event callback for when send is requested.</summary>
     [Parameter]
     public EventCallback<string> Send { get; set; }
 
-    // <summary>Event callback for when cancel is requested.</summary>
+    /// <summary>Event callback for when cancel is requested.</summary>
     [Parameter]
     public EventCallback Cancel { get; set; }
 
-    private int _rows = 3;
+    private int _rows = RowsMin;
     private string _content = "";
 
     private DxMemo _dxMemo;
@@ -51,8 +51,7 @@ public class ChatMessageInputBox : ComponentBase
     {
         get
         {
-            var showCancelButton = IsBusy && Cancel.HasDelegate;
-            return showCancelButton;
+            return IsBusy && Cancel.HasDelegate;
         }
     }
 
@@ -202,7 +201,7 @@ public class ChatMessageInputBox : ComponentBase
         if (initiatedByEnterKey && !string.IsNullOrEmpty(content) && content[^1] == '\n')
         {
             content = content.Substring(0, content.Length - 1);
-            _content = content; // Manually update the DXMemo because the OnTextChanged event is not fired (Happens to be only if it does not contain \n. Will cause input to bleed into new prompt)
+            _content = content; // Manually update the DxMemo because the OnTextChanged event is not fired (Happens to be only if it does not contain \n. Will cause input to bleed into new prompt)
         }
 
         if (string.IsNullOrEmpty(content))

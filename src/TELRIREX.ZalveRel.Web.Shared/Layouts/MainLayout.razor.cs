@@ -140,9 +140,9 @@ public partial class MainLayout : IDisposable
 		AppViewModel.PropertyChanged -= OnAppPropertyChanged;
 	}
 
-	public void SetSidebar(RenderFragment pageNavPanel)
+	public void SetSidebar(RenderFragment sidebar)
 	{
-		_sidebar = pageNavPanel;
+		_sidebar = sidebar;
 		StateHasChanged();
 	}
 }

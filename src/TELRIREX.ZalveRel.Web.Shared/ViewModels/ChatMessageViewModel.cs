@@ -144,8 +144,8 @@ public class ChatMessageViewModel : INotifyPropertyChanged
 
     public void UpdateContentMarkdown(IMarkdownService markdownService)
     {
-        ContentMarkdownDocument = markdownService.ParseIsolatingYamlFrontMatter(ContentRaw ?? "", out var plainText);
-        ContentMarkdownString = plainText;
+        ContentMarkdownDocument = markdownService.ParseIsolatingYamlFrontMatter(ContentRaw ?? "", out var markdownWithoutYamlFrontMatter);
+        ContentMarkdownString = markdownWithoutYamlFrontMatter;
     }
 
     public void SetReferences(IReadOnlyList<EmbeddingContentRef>? embeddingContentRefs)

@@ -16,7 +16,7 @@ public class PersonaDetailViewModel
     private readonly IImmutableList<EmbeddingCollectionInfoViewModel> _embeddingCollections;
 
     /// <summary>
-    /// Initializes a new instance of the ZalveRel.Web.Shared.ViewModels.PersonaDetailViewModel class.
+    /// Initializes a new instance of the <see cref="PersonaDetailViewModel"/> class.
     /// </summary>
     /// <param name="personaDetail">The underlying <see cref="PersonaDetail"/> for the new instance.</param>
     /// <param name="descriptionHtml">The rendered HTML description of the persona.</param>
@@ -30,7 +30,7 @@ public class PersonaDetailViewModel
     }
 
     /// <summary>
-    /// Creates a new instance of the ZalveRel.Web.Shared.ViewModels.PersonaDetailViewModel class.
+    /// Creates a new instance of the <see cref="PersonaDetailViewModel"/> class.
     /// </summary>
     /// <param name="personaDetail">The underlying <see cref="PersonaDetail"/> for the persona view model.</param>
     /// <param name="markdownService">The <see cref="IMarkdownService"/> for rendering the persona description.</param>

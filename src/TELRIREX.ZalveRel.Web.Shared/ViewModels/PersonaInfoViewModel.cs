@@ -19,7 +19,7 @@ public class PersonaInfoViewModel
     }
 
     /// <summary>
-    /// Creates a new instance of the ZalveRel.Web.Shared.ViewModels.PersonaInfoViewModel class.
+    /// Creates a new instance of the <see cref="PersonaInfoViewModel"/> class.
     /// </summary>
     /// <param name="personaInfo">The underlying <see cref="PersonaInfo"/> for the persona view model.</param>
     /// <param name="markdownService">The <see cref="IMarkdownService"/> for rendering the persona description.</param>
