@@ -1,5 +1,5 @@
 // Stands in for Microsoft.OData.Client: the attributes, enums and small types that this repository's
-// callers (005_personas, 002 PersonaBuilderEdit/List, 006 BlazorODataContainer) name. Written from those
+// callers (005 ODataApi, 002 PersonaBuilderEdit/List, 006 BlazorODataContainer) name. Written from those
 // callers only; holds only the members they use.
 using System.Collections.Specialized;
 using Microsoft.OData.Edm;
